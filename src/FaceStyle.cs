@@ -32,7 +32,7 @@ public class FaceStyle : MonoBehaviour
 		// The icons sit in one row, as the column count equals the icon count. The preset chosen
 		// is reapplied on every call, not only when the selection changes.
 		faceStyleInt = GUILayout.SelectionGrid(faceStyleInt, faceTextures, faceTextures.Length);
-		Action[] array = new Action[] { FacePresets.Normal, FacePresets.Round, FacePresets.Square, FacePresets.Triangle, FacePresets.Width };
+		System.Action[] array = new System.Action[] { FacePresets.Normal, FacePresets.Round, FacePresets.Square, FacePresets.Triangle, FacePresets.Width };
 		for (int i = 0; i < faceTextures.Length; i++)
 		{
 			int num = faceStyleInt;

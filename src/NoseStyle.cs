@@ -24,7 +24,7 @@ public class NoseStyle : MonoBehaviour {
 		noseTextures = (Texture[]) noseTextureLoad.ToBuiltin(typeof(Texture2D));
 		noseStyleInt = GUILayout.SelectionGrid (noseStyleInt, noseTextures, noseTextures.Length);
 		
-		Action[] noseActions={new Action(NosePresets.Normal), new Action(NosePresets.Upturn), new Action(NosePresets.Hawk), new Action(NosePresets.Snub), new Action(NosePresets.Greek) };
+		System.Action[] noseActions={new System.Action(NosePresets.Normal), new System.Action(NosePresets.Upturn), new System.Action(NosePresets.Hawk), new System.Action(NosePresets.Snub), new System.Action(NosePresets.Greek) };
 
 		for(int i=0;i<noseTextures.Length;i++){
 			int noseNum=noseStyleInt;
