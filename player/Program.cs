@@ -76,7 +76,10 @@ static class Program
 				Engine.Frame();
 				break;
 			case "send":
-				Find(w[1]).SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
+				// An object's name with spaces is written in quotes: send "Main Camera" Message a.png
+				string target = rest.StartsWith("\"") ? rest.Substring(1, rest.IndexOf('"', 1) - 1) : w[1];
+				string[] m = rest.Substring(rest.StartsWith("\"") ? target.Length + 2 : target.Length).Trim().Split(new[] { ' ' }, 2);
+				Find(target).SendMessage(m[0], m.Length > 1 ? m[1] : null);
 				break;
 			case "screen":
 				for (int i = 0; i < GuiRecorder.LastFrame.Count; i++) Console.WriteLine(GuiRecorder.Format(GuiRecorder.LastFrame[i], i));

@@ -15,6 +15,7 @@ public class AttireThumbnail : MonoBehaviour
 	public int thumbnailSize = 128;
 	
 	public int[] nums = new int[]{0, 1, 4, 5};
+	string focusedPartName;
 
 	virtual public void Start ()
 	{
@@ -52,6 +53,16 @@ public class AttireThumbnail : MonoBehaviour
 		// depth buffer.
 		attireCameraRT = new RenderTexture( (int)( MyGUI.screenWidth / 4 ), (int)( MyGUI.screenHeight / 4 ), 24 );
 		attireCamera.camera.targetTexture = attireCameraRT;
+	}
+	
+	virtual public void Update ()
+	{
+		// FocusPart adds this component only once, so the shown garment follows each change of focus.
+		if( focusedPartName == RoleAttire.focusedPartName ) return;
+		focusedPartName = RoleAttire.focusedPartName;
+		SkinnedMeshRenderer part = GameObject.Find( focusedPartName ).GetComponent(typeof(SkinnedMeshRenderer)) as SkinnedMeshRenderer;
+		(focusedAttire.GetComponent(typeof(MeshFilter)) as MeshFilter).mesh = part.sharedMesh;
+		focusedAttire.renderer.material = part.sharedMaterial;
 	}
 	
 	virtual public void OnGUI ()
