@@ -44,7 +44,7 @@ namespace UnityEngine
 						case ".mat": asset = Material.Load(name); break;
 						case ".anim": asset = new AnimationClip { name = name }; break;
 						case ".guiskin": asset = new GUISkin { name = name }; break;
-						default: asset = Prefab(name); break;
+						default: asset = Prefab(name, path); break;
 					}
 					loaded[file] = asset;
 				}
@@ -55,7 +55,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>An inactive object outside the scene with a skinned renderer, a sphere mesh and a material named after the file.</summary>
-		static GameObject Prefab(string name)
+		static GameObject Prefab(string name, string path)
 		{
 			var go = new GameObject(name, false);
 			go.SetActive(false);
@@ -65,6 +65,8 @@ namespace UnityEngine
 			r.sharedMesh = mesh;
 			var mat = Material.Load(name);
 			mat.mainTexture = Texture2D.LoadPng(new byte[0], name);
+			// A head's material also has its eyebrow, as the role's head has.
+			if (path.StartsWith("Prefab/head/")) mat.SetTexture("_Eyebrow", Texture2D.LoadPng(new byte[0], name + "_Eyebrow"));
 			r.sharedMaterial = mat;
 			return go;
 		}
