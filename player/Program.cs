@@ -143,7 +143,7 @@ static class Program
 			Console.WriteLine("  renderer enabled " + r.enabled + " material " + (m ? m.name + " colour " + m.color : "none"));
 			if (m)
 				foreach (var kv in m.Textures)
-					Console.WriteLine("  texture " + kv.Key + " " + Describe(kv.Value) + " offset " + m.GetTextureOffset(kv.Key));
+					Console.WriteLine("  texture " + kv.Key + " " + Describe(kv.Value) + " offset " + string.Format(C, "({0:F3}, {1:F3})", m.GetTextureOffset(kv.Key).x, m.GetTextureOffset(kv.Key).y));
 		}
 		var smr = go.GetComponent<SkinnedMeshRenderer>();
 		var mf = go.GetComponent<MeshFilter>();
