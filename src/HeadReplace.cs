@@ -42,9 +42,11 @@ public class HeadReplace : MonoBehaviour
 			PlayerSet.femaleHair=hairs[i];
 			// The eyebrow is read from the preset's material and written onto the avatar's shared
 			// head material, so it stays in step with the chosen head even though the head
-			// material itself is not swapped.
+			// material itself is not swapped. FeatureSet rewrites the material from
+			// PlayerSet.eyebrow every frame, so the choice is kept there too.
 			maleEyebrow=heads[i].GetComponent<SkinnedMeshRenderer>().sharedMaterial.GetTexture("_Eyebrow");
 			head.GetComponent<SkinnedMeshRenderer>().sharedMaterial.SetTexture("_Eyebrow", maleEyebrow);
+			PlayerSet.eyebrow=maleEyebrow;
 			// Stored as the default so later eyebrow edits can fall back to the chosen head's
 			// eyebrow.
 			PlayerSet.eyebrowDefault=maleEyebrow;
