@@ -20,6 +20,7 @@ static class Program
 		while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
 		{
 			int hash = line.IndexOf('#');
+			while (hash > 0 && hash + 1 < line.Length && char.IsDigit(line[hash + 1])) hash = line.IndexOf('#', hash + 1); // click #N is no comment
 			if (hash == 0 || (hash > 0 && char.IsWhiteSpace(line[hash - 1]))) line = line.Substring(0, hash);
 			line = line.Trim();
 			if (line.Length == 0) continue;
