@@ -191,7 +191,9 @@ namespace UnityEngine
 			return GuiRecorder.Grid("SelectionGrid", selected, null, images, style, cells, position);
 		}
 
-		/// <summary>Records the window and calls its function at once; returns the rect unchanged.</summary>
+		/// <summary>Records the window; its function runs, as in Unity, once the OnGUI that
+		/// opened it has returned (with the skin, enabled, colour and matrix of the call). Returns
+		/// the rect unchanged.</summary>
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
 			return Window(id, clientRect, func, text, skin.GetStyle("window"));
@@ -199,8 +201,17 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style)
 		{
 			GuiRecorder.Control("Window", GuiRecorder.NameOf(text, null, style), clientRect, false);
-			if (func != null) func(id);
+			GUISkin s = skin; bool e = enabled; Color c = color; Matrix4x4 m = matrix;
+			if (func != null) windows.Add(() => { skin = s; enabled = e; color = c; matrix = m; func(id); });
 			return clientRect;
+		}
+		static readonly List<Action> windows = new List<Action>();
+		/// <summary>Runs the window functions of the OnGUI that just returned.</summary>
+		internal static void EndWindows()
+		{
+			var run = windows.ToArray();
+			windows.Clear();
+			foreach (var w in run) w();
 		}
 
 		public static void BringWindowToFront(int windowID) { }
