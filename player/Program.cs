@@ -149,6 +149,7 @@ static class Program
 		var mf = go.GetComponent<MeshFilter>();
 		var mesh = smr ? smr.sharedMesh : mf ? mf.sharedMesh : null;
 		if (mesh) Console.WriteLine("  mesh " + mesh.name + " vertices " + mesh.vertexCount + " bounds " + mesh.bounds + " first vertex " + (mesh.vertexCount > 0 ? mesh.vertices[0].ToString() : "none"));
+		if (smr) Console.WriteLine("  skin quality " + smr.quality);
 		var mc = go.GetComponent<MeshCollider>();
 		if (mc) Console.WriteLine("  collider MeshCollider enabled " + mc.enabled + " mesh " + (mc.sharedMesh ? mc.sharedMesh.name : "none"));
 		var cc = go.GetComponent<CharacterController>();

@@ -37,6 +37,7 @@ static class Scenes
 	{
 		var cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		cube.name = "Cube";
+		cube.transform.position = new Vector3(0, 1, 5); // in front of the view camera, which loadingRotate makes at the origin
 		MainCamera(new Vector3(0, 1, -10), 0, "Loading", "loadingRotate");
 	}
 
