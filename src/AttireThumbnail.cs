@@ -15,7 +15,6 @@ public class AttireThumbnail : MonoBehaviour
 	public int thumbnailSize = 128;
 	
 	public int[] nums = new int[]{0, 1, 4, 5};
-	string focusedPartName;
 
 	virtual public void Start ()
 	{
@@ -57,10 +56,13 @@ public class AttireThumbnail : MonoBehaviour
 	
 	virtual public void Update ()
 	{
-		// FocusPart adds this component only once, so the shown garment follows each change of focus.
-		if( focusedPartName == RoleAttire.focusedPartName ) return;
-		focusedPartName = RoleAttire.focusedPartName;
-		SkinnedMeshRenderer part = GameObject.Find( focusedPartName ).GetComponent(typeof(SkinnedMeshRenderer)) as SkinnedMeshRenderer;
+		// The close-up's return button destroys what Start made; FocusPart then adds a new thumbnail.
+		if( !focusedAttire ) { Destroy( this ); return; }
+		// FocusPart adds this component only once, so the shown garment follows each change of
+		// focus and of the focused part's garment or colour; the role is hidden in the close-up.
+		GameObject partObject = GameObject.Find( RoleAttire.focusedPartName );
+		if( !partObject ) return;
+		SkinnedMeshRenderer part = partObject.GetComponent(typeof(SkinnedMeshRenderer)) as SkinnedMeshRenderer;
 		(focusedAttire.GetComponent(typeof(MeshFilter)) as MeshFilter).mesh = part.sharedMesh;
 		focusedAttire.renderer.material = part.sharedMaterial;
 	}
