@@ -6,6 +6,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
+// Tests that call the game in-process share its static settings, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public static class PlayerRun
 {
 	/// <summary>The player's output for these command lines; it must hold no exception.</summary>
