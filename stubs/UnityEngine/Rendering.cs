@@ -249,6 +249,7 @@ namespace UnityEngine
         Vector3[] normals_ = new Vector3[0];
         Vector2[] uv_ = new Vector2[0];
         int[] triangles_ = new int[0];
+        internal MeshFilter owner;  // the filter whose `mesh` made this instance
 
         public Mesh() { }
 
@@ -393,11 +394,16 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         Mesh mesh_;
-        // Simplified: `mesh` is the assigned mesh itself (Unity would make an instance on first read);
-        // an empty mesh is made when none is assigned.
+        // As in Unity, reading `mesh` replaces a mesh this filter does not own by its own copy named
+        // "NAME Instance"; an empty mesh is made when none is assigned.
         public Mesh mesh
         {
-            get { if (mesh_ == null) mesh_ = new Mesh(); return mesh_; }
+            get
+            {
+                if (mesh_ == null) mesh_ = new Mesh { owner = this };
+                else if (mesh_.owner != this) { var copy = (Mesh)mesh_.Clone(); copy.name = mesh_.name + " Instance"; copy.owner = this; mesh_ = copy; }
+                return mesh_;
+            }
             set { mesh_ = value; }
         }
         public Mesh sharedMesh { get { return mesh_; } set { mesh_ = value; } }
