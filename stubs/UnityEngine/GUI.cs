@@ -345,7 +345,6 @@ namespace UnityEngine
 		/// <summary>The controls of the last finished frame, in call order.</summary>
 		public static List<Record> LastFrame { get; private set; } = new List<Record>();
 		/// <summary>The controls recorded so far in the running frame.</summary>
-		public static IReadOnlyList<Record> CurrentFrame { get { return frame; } }
 
 		/// <summary>A control's name, or "#N" for the Nth control of the frame. Setting a click
 		/// clears ClickTaken.</summary>

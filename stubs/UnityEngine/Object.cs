@@ -50,7 +50,6 @@ namespace UnityEngine
 
 		/// <summary>Takes effect at the end of the frame, as in Unity.</summary>
 		public static void Destroy(Object obj) { if (obj) Engine.pendingDestroy.Add(obj); }
-		public static void DestroyImmediate(Object obj) { if (obj) obj.DestroyNow(); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			var go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
@@ -249,7 +248,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine
@@ -284,8 +282,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 position
@@ -319,7 +315,6 @@ namespace UnityEngine
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
@@ -363,6 +358,5 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 	}
 }

@@ -151,7 +151,6 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         // The nearest hit among the enabled colliders of active objects in the scene whose layer is
         // in layerMask.

@@ -58,17 +58,6 @@ namespace UnityEngine
 
         public void SetPixel(int x, int y, Color color) { if (w > 0 && h > 0) pixels[Index(x, y)] = Store(color); }
 
-        public Color GetPixelBilinear(float u, float v)
-        {
-            if (w == 0 || h == 0) return Color.clear;
-            float fx = u * w - 0.5f, fy = v * h - 0.5f;
-            int x0 = (int)Math.Floor(fx), y0 = (int)Math.Floor(fy);
-            float tx = fx - x0, ty = fy - y0;
-            Color a = Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), tx);
-            Color b = Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), tx);
-            return Color.Lerp(a, b, ty);
-        }
-
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }
         public Color[] GetPixels(int miplevel) { return GetPixels(); }
 
@@ -235,7 +224,6 @@ namespace UnityEngine
         // Every texture set by name (mainTexture is "_MainTex"; a slot set to null is kept as null).
         internal IReadOnlyDictionary<string, Texture> Textures { get { return textures; } }
         // Every texture offset set by name.
-        internal IReadOnlyDictionary<string, Vector2> TextureOffsets { get { return offsets; } }
 
         // A .mat asset: a new white material with that name.
         internal static Material Load(string name) { return new Material(name); }
@@ -482,8 +470,6 @@ namespace UnityEngine
                 return new Rect(x0 * TargetWidth, y0 * TargetHeight, (x1 - x0) * TargetWidth, (y1 - y0) * TargetHeight);
             }
         }
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
         public float aspect { get { Rect p = pixelRect; return p.height > 0 ? p.width / p.height : 1f; } }
 
         // The first enabled camera on an active object tagged MainCamera.
