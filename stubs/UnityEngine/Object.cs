@@ -50,6 +50,7 @@ namespace UnityEngine
 
 		/// <summary>Takes effect at the end of the frame, as in Unity.</summary>
 		public static void Destroy(Object obj) { if (obj) Engine.pendingDestroy.Add(obj); }
+		public static void DestroyImmediate(Object obj) { if (obj) obj.DestroyNow(); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			var go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
