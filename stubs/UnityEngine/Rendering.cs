@@ -223,7 +223,6 @@ namespace UnityEngine
 
         // Every texture set by name (mainTexture is "_MainTex"; a slot set to null is kept as null).
         internal IReadOnlyDictionary<string, Texture> Textures { get { return textures; } }
-        // Every texture offset set by name.
 
         // A .mat asset: a new white material with that name.
         internal static Material Load(string name) { return new Material(name); }
