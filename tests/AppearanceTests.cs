@@ -6,28 +6,20 @@ using static PlayerRun;
 /// face textures; features switched off in 设置 leave their controls disabled with a tip.</summary>
 public class AppearanceTests
 {
-	/// <summary>The lines that `show NAME` printed (the last such show).</summary>
-	static string Shown(string output, string name)
-	{
-		string block = output.Substring(output.LastIndexOf("object " + name + ":"));
-		int next = block.IndexOf("\nobject ", 1);
-		return next < 0 ? block : block.Substring(0, next);
-	}
-
 	static float[] Transform(string output, string name)
 	{
-		return Numbers(Line(Shown(output, name), "position"));
+		return Numbers(Line(Shows(output, name).Last(), "position"));
 	}
 
 	[Fact]
 	public void HeadPresetReplacesHeadHairEyeflashTeethAndEyebrow()
 	{
 		string output = Run(Girl.Concat(new[] { "click SQ", "frames 2", "show girl/head", "show girl/hair", "show girl/eyeflash", "show girl/teeth" }).ToArray());
-		Assert.StartsWith("mesh SQ vertices", Line(Shown(output, "girl/head"), "mesh"));
-		Assert.StartsWith("texture _Eyebrow SQ_Eyebrow ", Line(Shown(output, "girl/head"), "texture _Eyebrow"));
-		Assert.StartsWith("mesh SQ_hair ", Line(Shown(output, "girl/hair"), "mesh"));
-		Assert.StartsWith("mesh SQ_eyeflash ", Line(Shown(output, "girl/eyeflash"), "mesh"));
-		Assert.StartsWith("mesh SQ_teeth ", Line(Shown(output, "girl/teeth"), "mesh"));
+		Assert.StartsWith("mesh SQ vertices", Line(Shows(output, "girl/head").Last(), "mesh"));
+		Assert.StartsWith("texture _Eyebrow SQ_Eyebrow ", Line(Shows(output, "girl/head").Last(), "texture _Eyebrow"));
+		Assert.StartsWith("mesh SQ_hair ", Line(Shows(output, "girl/hair").Last(), "mesh"));
+		Assert.StartsWith("mesh SQ_eyeflash ", Line(Shows(output, "girl/eyeflash").Last(), "mesh"));
+		Assert.StartsWith("mesh SQ_teeth ", Line(Shows(output, "girl/teeth").Last(), "mesh"));
 	}
 
 	[Fact]
@@ -62,12 +54,12 @@ public class AppearanceTests
 		string output = Run(Girl.Concat(new[] { "click 眉毛", "click eyebrow03", "click 睫毛", "click eyeflash04", "click 瞳孔", "click pupil02",
 			"click pupilUpper", "click pupilUpper", "click 唇色", "click mouthColor03", "frames 1",
 			"show girl/head", "show girl/eyeflash", "show girl/eyes" }).ToArray());
-		string head = Shown(output, "girl/head");
+		string head = Shows(output, "girl/head").Last();
 		Assert.StartsWith("texture _Eyebrow eyebrow03 ", Line(head, "texture _Eyebrow"));
 		Assert.StartsWith("texture _Mouth mouth03 ", Line(head, "texture _Mouth"));
-		Assert.StartsWith("texture _MainTex eyeflash04 ", Line(Shown(output, "girl/eyeflash"), "texture _MainTex"));
+		Assert.StartsWith("texture _MainTex eyeflash04 ", Line(Shows(output, "girl/eyeflash").Last(), "texture _MainTex"));
 		// Each press steps the offset by 0.001; the material takes the offset the pass started with.
-		string pupil = Line(Shown(output, "girl/eyes"), "texture _Pupil");
+		string pupil = Line(Shows(output, "girl/eyes").Last(), "texture _Pupil");
 		Assert.StartsWith("texture _Pupil pupil02 ", pupil);
 		Assert.EndsWith("offset (0.000, -0.001)", pupil);
 	}

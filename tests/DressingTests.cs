@@ -10,8 +10,7 @@ public class DressingTests
 	/// <summary>The first line starting with a label in the show block of an object.</summary>
 	static string Of(string output, string name, string label)
 	{
-		return output.Split('\n').Select(l => l.Trim()).SkipWhile(l => !l.StartsWith("object " + name + ": "))
-			.Skip(1).TakeWhile(l => !l.StartsWith("object ")).First(l => l.StartsWith(label));
+		return Shows(output, name)[0].Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(label));
 	}
 
 	const string Neck = "girl/skeleton/CenterRoot/CenterSpine/CenterSpine 1/Breast/CenterCollar/CenterNeck";

@@ -46,6 +46,12 @@ public static class PlayerRun
 		return output.Split('\n').Select(l => l.Trim()).LastOrDefault(l => l.StartsWith(startsWith));
 	}
 
+	/// <summary>The `show` blocks of an object, in output order.</summary>
+	public static string[] Shows(string output, string name)
+	{
+		return Regex.Split(output.Replace("\r", ""), @"\n(?=object |level loaded|#0 )").Where(b => b.StartsWith("object " + name + ":")).ToArray();
+	}
+
 	public static float[] Numbers(string text)
 	{
 		return Regex.Matches(text, @"-?\d+(\.\d+)?(E-?\d+)?").Select(m => float.Parse(m.Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();

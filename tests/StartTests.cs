@@ -8,12 +8,6 @@ using static PlayerRun;
 /// set-up scripts; and the go-back reset (MainMenu.RecoverParameter).</summary>
 public class StartTests
 {
-	/// <summary>The `show` blocks of an object, in output order.</summary>
-	public static string[] Shows(string output, string name)
-	{
-		return Regex.Split(output.Replace("\r", ""), @"\n(?=object |level loaded|#0 )").Where(b => b.StartsWith("object " + name + ":")).ToArray();
-	}
-
 	/// <summary>The `screen` listings, in output order.</summary>
 	public static string[] Screens(string output)
 	{
