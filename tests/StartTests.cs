@@ -61,16 +61,17 @@ public class StartTests
 	[Fact]
 	public void GoBackResetsTheSettingsAndReturnsToSelectRole()
 	{
-		string output = Run(Girl.Concat(new[] { "click 设置", "click 头 发", "click 更换背景", "click cameraBg_car", "key Menu",
+		string output = Run(Girl.Concat(new[] { "click 身材", "frames 1", "show viewCameraTarget", "click 设置", "click 头 发", "click 更换背景", "click cameraBg_car", "key Menu",
 			"show girl/hair", "show Background", "key Escape", "click 是", "frames 2", "tap 221 500", "frames 3",
-			"show girl/hair", "show Background", "screen" }).ToArray());
-		string[] hair = Shows(output, "girl/hair"), background = Shows(output, "Background");
+			"show girl/hair", "show Background", "screen", "click 身材", "frames 1", "show viewCameraTarget" }).ToArray());
+		string[] hair = Shows(output, "girl/hair"), background = Shows(output, "Background"), target = Shows(output, "viewCameraTarget");
 		Assert.Contains("renderer enabled False", hair[0]);
 		Assert.Contains("material cameraBg_car ", background[0]);
 		Assert.Equal(2, Regex.Matches(output, "level loaded: selectRole").Count);
 		Assert.Contains("renderer enabled True", hair[1]);
 		Assert.Contains("material cameraBg ", background[1]);
 		Assert.Contains("Toolbar 容貌 selected", Screens(output)[0]);   // first tab, menus shown
+		Assert.Equal(Line(target[0], "screen viewCamera"), Line(target[1], "screen viewCamera"));   // the old target went with its camera
 		Assert.DoesNotContain("not taken", output);
 	}
 
