@@ -94,7 +94,8 @@ static class Program
 		}
 	}
 
-	/// <summary>Touches that begin at their points, move in the given frames to the others, and end.</summary>
+	/// <summary>Touches that begin at their points, move in the given frames to the others, and end;
+	/// then a frame without touches, as a phone has between two gestures.</summary>
 	static void Touches(Vector2[] start, Vector2[] end, int steps)
 	{
 		Frame(start, start.Select(p => Vector2.zero).ToArray(), TouchPhase.Began);
@@ -104,6 +105,7 @@ static class Program
 			Frame(at, start.Select((p, i) => (end[i] - p) / steps).ToArray(), TouchPhase.Moved);
 		}
 		Frame(end, end.Select(p => Vector2.zero).ToArray(), TouchPhase.Ended);
+		Engine.Frame();
 	}
 	static void Frame(Vector2[] at, Vector2[] delta, TouchPhase phase)
 	{

@@ -54,7 +54,7 @@ public class DeportmentTests
 	public void OneFingerTurnsAndTwoFingersZoomTheViewInsideTheViewArea()
 	{
 		string output = Run(Girl.Concat(new[] { "click 仪表", "click 动作", "show viewCamera",
-			"drag 300 700 400 700 5", "show viewCamera", "pinch 360 700 100 200 4", "show viewCamera",
+			"drag 300 700 400 700 5", "show viewCamera", "pinch 360 700 100 200 4", "show viewCamera", "pinch 360 700 100 50 4", "show viewCamera",
 			"drag 300 100 400 100 5", "show viewCamera" }).ToArray());
 		var at = output.Split("object viewCamera").Skip(1).Select(s => Numbers(Line(s, "position"))[0..3]).ToArray();
 		var target = new System.Numerics.Vector3(0, 0.9f, 0);
@@ -62,7 +62,8 @@ public class DeportmentTests
 		Assert.Equal(30, MathF.Atan2(offset(at[1]).X, offset(at[1]).Z) * 180 / MathF.PI - MathF.Atan2(offset(at[0]).X, offset(at[0]).Z) * 180 / MathF.PI, 0);
 		Assert.Equal(offset(at[0]).Length(), offset(at[1]).Length(), 2);
 		Assert.Equal(offset(at[1]).Length() / 2, offset(at[2]).Length(), 2);
-		Assert.Equal(at[2], at[3]);
+		Assert.Equal(offset(at[2]).Length() * 2, offset(at[3]).Length(), 2);   // a second gesture right after: no jump from the first's spread
+		Assert.Equal(at[3], at[4]);
 	}
 }
 
