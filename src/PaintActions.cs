@@ -73,6 +73,13 @@ public class PaintActions : MonoBehaviour
     {
         var hitAction = new PaintAction(obj);
         undoContainer.Add(hitAction);
+        // A new stroke discards the undone ones, so redo cannot bring them back over it.
+        foreach (PaintAction undone in redoContainer)
+            if (undone.textureToPaint != undone.textureOfOriginal)
+                Object.Destroy(undone.textureToPaint);
+        redoContainer.Clear();
+        currentRedoAction = null;
+        paintRedoEnabled = false;
         //enable Clear and Paintundo
         clearEnabled = true;
         paintUndoEnabled = true;
@@ -81,7 +88,9 @@ public class PaintActions : MonoBehaviour
         if (undoContainer.Count > 10)
         {
             // Dropping the oldest entry also drops that object's original from what Clear can
-            // restore.
+            // restore. Its snapshot is released, unless it is the original that Clear put back.
+            if (undoContainer[0].textureToPaint != undoContainer[0].textureOfOriginal)
+                Object.Destroy(undoContainer[0].textureToPaint);
             undoContainer.RemoveAt(0);
         }
         currentUndoAction = hitAction;
@@ -122,16 +131,18 @@ public class PaintActions : MonoBehaviour
             }
             currentRedoAction = currentUndoAction;
             undoContainer.Remove(currentUndoAction);
+            // The step is undone by showing its own snapshot, taken before its stroke; the shown
+            // texture takes the snapshot's place, so redo can show the stroke again.
+            Texture shown = currentRedoAction.objectToPaint.renderer.material.mainTexture;
+            currentRedoAction.objectToPaint.renderer.material.mainTexture =
+                currentRedoAction.textureToPaint;
+            currentRedoAction.textureToPaint = (Texture2D)shown;
             if (undoContainer.Count > 0)
             {
                 currentUndoAction = undoContainer[undoContainer.Count - 1];
-                // The step is undone by showing the snapshot of the entry now on top of the list.
-                currentUndoAction.objectToPaint.renderer.material.mainTexture =
-                    currentUndoAction.textureToPaint;
             }
             else
             {
-                // With no entries left, the displayed texture is left as it is.
                 paintUndoEnabled = false;
                 currentUndoAction = null;
             }
@@ -156,13 +167,14 @@ public class PaintActions : MonoBehaviour
             }
             currentUndoAction = currentRedoAction;
             redoContainer.Remove(currentRedoAction);
+            // As in undo, the redone step's texture and the shown one change places.
+            Texture shown = currentUndoAction.objectToPaint.renderer.material.mainTexture;
+            currentUndoAction.objectToPaint.renderer.material.mainTexture =
+                currentUndoAction.textureToPaint;
+            currentUndoAction.textureToPaint = (Texture2D)shown;
             if (redoContainer.Count > 0)
             {
                 currentRedoAction = redoContainer[redoContainer.Count - 1];
-                // As in undo, the snapshot applied is the next redo entry's, not the one just
-                // moved back.
-                currentRedoAction.objectToPaint.renderer.material.mainTexture =
-                    currentRedoAction.textureToPaint;
             }
             else
             {

@@ -217,6 +217,7 @@ public class PaintOnMesh : MonoBehaviour
 				//The color circle
 				GUI.color = customColor;
 				GUILayout.Box (paintColor, GUIStyle.none);
+				GUI.color = Color.white;
 			}
 			GUILayout.EndArea ();
 		}

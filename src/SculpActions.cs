@@ -32,6 +32,11 @@ public class SculpActions : MonoBehaviour {
 		
 		undoContainer.Add(action);
 		
+		// A new stroke discards the undone ones, so redo cannot bring them back over it.
+		redoContainer.Clear();
+		currentRedoAction = null;
+		sculpRedoEnabled = false;
+		
 		clearEnabled = true;
 		sculpUndoEnabled = true; 
 		
@@ -71,14 +76,17 @@ public class SculpActions : MonoBehaviour {
 			
 			currentRedoAction = currentUndoAction;
 			
-			// The undone action moves to the redo list, and the new top of the undo list has its
-			// saved vertices reapplied to the mesh.
+			// The undone action moves to the redo list and its saved vertices, taken before its
+			// stroke, change places with the mesh's, so redo can bring the stroke back.
 			undoContainer.Remove(currentUndoAction);
+			
+			Mesh undone = (currentRedoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh;
+			Vector3[] shown = undone.vertices;
+			undone.vertices = currentRedoAction.vertices;
+			currentRedoAction.vertices = shown;
 			
 			if (undoContainer.Count > 0) {
 				currentUndoAction = undoContainer[undoContainer.Count-1];
-				
-				(currentUndoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh.vertices = currentUndoAction.vertices;
 			}
 			else {
 				sculpUndoEnabled = false;
@@ -104,12 +112,14 @@ public class SculpActions : MonoBehaviour {
 		
 		    redoContainer.Remove(currentRedoAction);
 			
-			// Mirrors undo: the new top of the redo list has its vertices written back to the
-			// mesh.
+			// Mirrors undo: the redone action's vertices and the mesh's change places.
+			Mesh redone = (currentUndoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh;
+			Vector3[] shown = redone.vertices;
+			redone.vertices = currentUndoAction.vertices;
+			currentUndoAction.vertices = shown;
+			
 			if (redoContainer.Count > 0) {
 				currentRedoAction = redoContainer[redoContainer.Count-1];
-				
-				(currentRedoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh.vertices = currentRedoAction.vertices;
 			}
 			else {
 				sculpRedoEnabled = false;

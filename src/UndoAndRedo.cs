@@ -19,9 +19,11 @@ public class UndoAndRedo : MonoBehaviour {
         action.storedObject.SetActive(false);
         actions.Add(action);
         //如果集合数大于10
-        if (actions.Count > 10)
+        if (actions.Count > 10) {
 			//删除第一个
+			Destroy(actions[0].storedObject);
             actions.RemoveAt(0);
+        }
 
         currentAction = action;
     }
@@ -43,6 +45,11 @@ public class UndoAndRedo : MonoBehaviour {
         	Destroy(action.originalObject);
         //删除存储对象
         actions.Remove(action);
+		// Earlier actions on the same object now stand for the restored copy, which their undo
+		// replaces in turn.
+		foreach (Action earlier in actions)
+			if (earlier.originalObject == action.originalObject)
+				earlier.originalObject = action.storedObject;
 
 		//设置当前动作对象为上一个动作对象如果总体动作集合对象大于0
 		if( actions.Count > 0 )

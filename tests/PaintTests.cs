@@ -25,10 +25,14 @@ public class PaintTests
 		var rotations = painted.Split('\n').Where(l => l.Contains("rotation")).Select(l => l.Substring(l.IndexOf("rotation"), 35)).ToArray();
 		Assert.Equal(rotations[0], rotations[1]);
 
-		string undone = Run(Girl.Concat(paint).Concat(new[] { "click undo", "show head", "click undo", "click redo", "show head", "click clear", "show head" }).ToArray());
+		// Undo takes off the last frame's stroke and redo puts it back; a new stroke after an undo
+		// leaves nothing to redo.
+		string undone = Run(Girl.Concat(paint).Concat(new[] { "click undo", "show head", "click redo", "show head",
+			"click undo", "drag 350 735 350 740 3", "click redo", "click clear", "show head" }).ToArray());
 		var heads = undone.Split(new[] { "object head:" }, System.StringSplitOptions.None).Skip(1).Select(MainTexMean).ToArray();
-		Assert.True(heads[1][0] > heads[0][0]);
-		Assert.True(heads[2][0] < heads[1][0] && heads[2][0] > heads[0][0]);
+		Assert.True(heads[1][0] > heads[0][0] && heads[1][0] < 1);
+		Assert.Equal(heads[0], heads[2]);
+		Assert.Contains("click not taken: redo", undone);
 		Assert.Contains("_MainTex head 64x64 mean RGBA(1.000, 1.000, 1.000", Line(undone, "texture _MainTex"));
 	}
 
@@ -66,19 +70,39 @@ public class PaintRuleTests
 		go.renderer.material.mainTexture = live;
 		PaintActions.undoContainer.Clear();
 		PaintActions.redoContainer.Clear();
+		Texture2D dropped = null;
+		// As PaintOnMesh does each frame: the action is recorded, then the stroke is painted.
 		for (int i = 0; i <= 11; i++)
 		{
-			live.SetPixel(0, 0, new Color(i * 0.05f, 0, 0));
 			PaintActions.AddAction(go);
+			dropped = dropped ?? PaintActions.undoContainer[0].textureToPaint;
+			live.SetPixel(0, 0, new Color(i * 0.05f, 0, 0));
 		}
 		Assert.Equal(10, PaintActions.undoContainer.Count);
+		Engine.Frame();
+		Assert.True(dropped == null);   // the dropped snapshot is released
 		System.Func<float> red = () => ((Texture2D)go.renderer.material.mainTexture).GetPixel(0, 0).r;
 		PaintActions.UndoCurrentAction();
 		Assert.Equal(0.5f, red(), 2);
 		PaintActions.UndoCurrentAction();
 		Assert.Equal(0.45f, red(), 2);
 		PaintActions.RedoCurrentAction();
+		Assert.Equal(0.5f, red(), 2);
+		PaintActions.RedoCurrentAction();
 		Assert.Equal(0.55f, red(), 2);
+		Assert.False(PaintActions.paintRedoEnabled);
+		while (PaintActions.paintUndoEnabled) PaintActions.UndoCurrentAction();
+		Assert.Equal(0.05f, red(), 2);   // the state before the oldest kept stroke
+		// A stroke after an undo and a redo paints the shown texture, which no step holds: undoing
+		// both gives the state before them.
+		PaintActions.RedoCurrentAction();
+		PaintActions.AddAction(go);
+		((Texture2D)go.renderer.material.mainTexture).SetPixel(0, 0, Color.white);
+		Assert.False(PaintActions.paintRedoEnabled);
+		PaintActions.UndoCurrentAction();
+		PaintActions.UndoCurrentAction();
+		Assert.Equal(0.05f, red(), 2);
+		PaintActions.RedoCurrentAction();
 		PaintActions.Clear();
 		Assert.Same(original, go.renderer.material.mainTexture);
 		Assert.False(PaintActions.clearEnabled);
@@ -91,27 +115,44 @@ public class PaintRuleTests
 		var go = new GameObject("sculpRule");
 		var filter = go.AddComponent<MeshFilter>();
 		var skin = go.AddComponent<SkinnedMeshRenderer>();
+		var other = new GameObject("sculpOther").AddComponent<MeshFilter>();
 		var original = new Mesh { name = "sculpRule Instance", vertices = new[] { new Vector3(-1, 0, 0) } };
 		SculpOnMesh.meshOfOriginals = new UnityScript.Lang.Array();
 		SculpOnMesh.meshOfOriginals.Push(original);
 		SculpActions.undoContainer.Clear();
 		SculpActions.redoContainer.Clear();
+		// As SculpOnMesh does each frame: the action is recorded, then the mesh is deformed.
 		for (int i = 0; i <= 6; i++)
 		{
-			filter.mesh.vertices = new[] { new Vector3(i, 0, 0) };
 			SculpActions.AddAction(go);
+			filter.mesh.vertices = new[] { new Vector3(i, 0, 0) };
 		}
+		SculpActions.AddAction(other.gameObject);
+		other.mesh.vertices = new[] { new Vector3(9, 0, 0) };
 		Assert.Equal(5, SculpActions.undoContainer.Count);
+		SculpActions.UndoCurrentAction();   // the other object's stroke, on that object alone
+		Assert.Equal(0, other.mesh.vertices.Length);
+		Assert.Equal(6, filter.mesh.vertices[0].x);
 		SculpActions.UndoCurrentAction();
 		Assert.Equal(5, filter.mesh.vertices[0].x);
 		SculpActions.UndoCurrentAction();
 		Assert.Equal(4, filter.mesh.vertices[0].x);
 		SculpActions.RedoCurrentAction();
+		Assert.Equal(5, filter.mesh.vertices[0].x);
+		SculpActions.RedoCurrentAction();
 		Assert.Equal(6, filter.mesh.vertices[0].x);
+		// A new stroke after an undo leaves nothing to redo.
+		SculpActions.UndoCurrentAction();
+		SculpActions.AddAction(go);
+		filter.mesh.vertices = new[] { new Vector3(7, 0, 0) };
+		SculpActions.RedoCurrentAction();
+		Assert.False(SculpActions.sculpRedoEnabled);
+		Assert.Equal(7, filter.mesh.vertices[0].x);
 		SculpActions.Clear();
 		Assert.Same(original, skin.sharedMesh);
 		Assert.Equal(-1, filter.mesh.vertices[0].x);
 		Object.DestroyImmediate(go);
+		Object.DestroyImmediate(other.gameObject);
 	}
 
 	[Theory]
@@ -141,15 +182,25 @@ public class PaintRuleTests
 		var keeper = new GameObject("undoKeeper").AddComponent<UndoAndRedo>();
 		var box = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		box.transform.position = new Vector3(1, 2, 3);
-		for (int i = 0; i < 11; i++) keeper.AddAction(box);
+		keeper.AddAction(box);
+		var dropped = keeper.currentAction.storedObject;
+		for (int i = 0; i < 10; i++) keeper.AddAction(box);
 		Assert.Equal(10, keeper.actions.Count);
 		var stored = keeper.currentAction.storedObject;
+		var earlier = keeper.actions[8].storedObject;
 		Assert.False(stored.activeSelf);
 		box.transform.position = new Vector3(5, 5, 5);
 		keeper.UndoCurrentAction();
 		Assert.True(stored.activeSelf);
 		Assert.Equal(new Vector3(1, 2, 3), stored.transform.position);
 		Assert.Equal(9, keeper.actions.Count);
+		// A second undo replaces the copy that the first brought back.
+		keeper.UndoCurrentAction();
+		Engine.Frame();
+		Assert.True(dropped == null);
+		Assert.True(box == null);
+		Assert.True(stored == null);
+		Assert.True(earlier.activeSelf);
 
 		// BezierCurve through two BezierPoints: sampled from the first point to near the last, in its box.
 		var a = new BezierPoint(new Vector2(0, 0), new Vector2(-1, 0), new Vector2(2, 5));
@@ -178,7 +229,7 @@ public class PaintRuleTests
 		var eraser = new EraserTool();
 		Assert.Equal(new[] { 10f, 1f, 10f, 1f, 1f }, new[] { brush.width, brush.hardness, brush.spacing, eraser.width, eraser.hardness });
 		Object.DestroyImmediate(head);
-		Object.DestroyImmediate(box);
+		Object.DestroyImmediate(earlier);
 		Object.DestroyImmediate(keeper.gameObject);
 	}
 }
