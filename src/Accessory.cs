@@ -116,8 +116,9 @@ public class Accessory : MonoBehaviour {
 						AttireReplace.GirlShoes();
 					}
 					
-					// Re-enables the GUI so later controls are not greyed out by the shoe setting.
-					GUI.enabled = true;
+					// Restores the global state so later controls are not greyed out by the shoe
+					// setting, yet stay disabled while the GUI is locked.
+					GUI.enabled = MyGUI.enabled;
 					break;
 				case 1://sub2
 					

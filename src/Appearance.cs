@@ -270,6 +270,7 @@ public class Appearance : MonoBehaviour {
 						// 0.02 s gives 1000 px/s.
 						velocity =  (lastDeltaPos.x*0.5f) / Input.GetTouch(0).deltaTime;	// 速度
 					}
+					else velocity = 0;
 					
 					// The icon row writes this same timestamp, so a touch on either area restarts
 					// both decays.
@@ -291,6 +292,7 @@ public class Appearance : MonoBehaviour {
 					if(Mathf.Abs(scrollLastDeltaPos.x) > 20){
 						scrollVelocity =  (scrollLastDeltaPos.x*0.5f) / Input.GetTouch(0).deltaTime;	// 速度
 					}
+					else scrollVelocity = 0;
 					
 					timeTouchPhaseEnded  = Time.time;					
 				}					
@@ -304,18 +306,18 @@ public class Appearance : MonoBehaviour {
 				float finalVelocity = Mathf.Lerp(velocity, 0, timeDelta);
 				toolbarSliderPX = (int)(toolbarSliderPX + finalVelocity * Time.deltaTime);
 				
-				// Compares the ratio with 0.5, so velocity is reset once 0.25 s have passed since
-				// release.
-				if(timeDelta >= inertiaDuration)
+				// Velocity is reset once the glide has eased to 0, 0.5 s after release.
+				if(timeDelta >= 1)
 					velocity=0;
 			}
 			
 			if( scrollVelocity != 0 ){
 				float timeDelta = (Time.time-timeTouchPhaseEnded)/inertiaDuration;
 				float finalVelocity = Mathf.Lerp(scrollVelocity, 0, timeDelta);
-				scrollPosition.x = scrollPosition.x + finalVelocity * Time.deltaTime;
+				// Glides the way the drag moved it: the offset falls as the finger moves right.
+				scrollPosition.x = scrollPosition.x - finalVelocity * Time.deltaTime;
 				
-				if(timeDelta >= inertiaDuration)
+				if(timeDelta >= 1)
 					scrollVelocity=0;
 			}
 		}	
@@ -470,7 +472,7 @@ public class Appearance : MonoBehaviour {
 					
 					GUI.EndScrollView();					
 					
-					GUI.enabled=true;	//解除GUI禁用
+					GUI.enabled=MyGUI.enabled;	//解除GUI禁用
 					break;
 				case 3://sub4		//眉毛
 					if(!MyGUI.enabled)
@@ -487,7 +489,7 @@ public class Appearance : MonoBehaviour {
 
 					GUI.EndScrollView();
 					
-					GUI.enabled=true;	//解除GUI禁用
+					GUI.enabled=MyGUI.enabled;	//解除GUI禁用
 					break;
 				case 4://sub5		//睫毛	//男生改为胡须，女生仍然为睫毛
 					if(!MyGUI.enabled)
@@ -500,7 +502,7 @@ public class Appearance : MonoBehaviour {
 					if(PlayerSet.loadRoleName == "girl")
 						FeatureSet.SetEyeflash();
 					
-					GUI.enabled=true;	//解除GUI禁用
+					GUI.enabled=MyGUI.enabled;	//解除GUI禁用
 					
 					if(PlayerSet.loadRoleName == "boy")
 						FeatureSet.SetMustache();	
@@ -516,7 +518,7 @@ public class Appearance : MonoBehaviour {
 					
 					FeatureSet.SetPupil();
 					
-					GUI.enabled=true;	//解除GUI禁用
+					GUI.enabled=MyGUI.enabled;	//解除GUI禁用
 					break;					
 				case 7://sub3		//鼻子
 					NoseStyle.ChangeNoseStyle();

@@ -38,12 +38,12 @@ public class AttireFocusAccessory : MonoBehaviour {
 			GUILayout.BeginArea(toolbarRect);
 			// Each button is enabled only while its accessory is worn, because FocusPart finds the
 			// object by name and needs it present.
-			GUI.enabled=RoleAttire.hatOn;
+			GUI.enabled=MyGUI.enabled && RoleAttire.hatOn;
 				if (GUILayout.Button(focusHat,GUI.skin.GetStyle("CircleButton"))) 
 					FocusPart("hat",3f);
 				GUILayout.Space(10);				
 						
-			GUI.enabled=RoleAttire.eyeglassOn;
+			GUI.enabled=MyGUI.enabled && RoleAttire.eyeglassOn;
 				if (GUILayout.Button(focusEyeglass,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("eyeglass",1.5f);
 				GUILayout.Space(10);
@@ -51,18 +51,18 @@ public class AttireFocusAccessory : MonoBehaviour {
 
 			
 			// 包
-			GUI.enabled=RoleAttire.bagOn;	
+			GUI.enabled=MyGUI.enabled && RoleAttire.bagOn;	
 				if (GUILayout.Button(focusBag,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("bag",2);
 				GUILayout.Space(10);			
 						
-			GUI.enabled=RoleAttire.shoesOn;			
+			GUI.enabled=MyGUI.enabled && RoleAttire.shoesOn;			
 				if (GUILayout.Button(focusShoes,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("shoes",1);		
 					
 			// Reset so controls drawn after the toolbar are not left disabled by the last item's
-			// state.
-			GUI.enabled=true;		
+			// state, yet stay disabled while the GUI is locked.
+			GUI.enabled=MyGUI.enabled;		
 		
 						
 			

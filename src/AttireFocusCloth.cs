@@ -36,32 +36,32 @@ public class AttireFocusCloth : MonoBehaviour {
 		if (!(MyGUI.isSnapshot)) {
 			GUILayout.BeginArea(toolbarRect);
 			// 上装
-				GUI.enabled=RoleAttire.upperGarmentOn;	
+				GUI.enabled=MyGUI.enabled && RoleAttire.upperGarmentOn;	
 				if (GUILayout.Button(focusUpper,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("upperGarment",3.5f);
 				GUILayout.Space(10);
 						
 			
 			// 裤/裙
-				GUI.enabled=RoleAttire.lowerGarmentOn;							
+				GUI.enabled=MyGUI.enabled && RoleAttire.lowerGarmentOn;							
 				if (GUILayout.Button(focusLower,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("lowerGarment",5);
 				GUILayout.Space(10);
 						
 			// 裙
-				GUI.enabled=RoleAttire.onePieceOn;							
+				GUI.enabled=MyGUI.enabled && RoleAttire.onePieceOn;							
 				if (GUILayout.Button(focusOnepiece,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("onePiece",6);
 				GUILayout.Space(10);
 						
 			
-				GUI.enabled=RoleAttire.underclothesOn;							
+				GUI.enabled=MyGUI.enabled && RoleAttire.underclothesOn;							
 				if (GUILayout.Button(focusUnderclothes,GUI.skin.GetStyle("CircleButton")))
 					FocusPart("underclothes",3);
 					
 			// Restores GUI.enabled after the per-item toggles so the colour panel below stays
-			// usable.
-			GUI.enabled=true;		
+			// usable while the GUI is not locked.
+			GUI.enabled=MyGUI.enabled;		
 		
 			GUILayout.Space(10);
 			if (RoleAttire.showThumbnail)

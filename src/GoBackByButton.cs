@@ -38,8 +38,8 @@ public class GoBackByButton {
 	}
 	
 	public static void ReturnAlert(int windowID){
-		// The game is nearly frozen while this dialog is shown. "是" does not reset the scale to 1,
-		// and neither button here resets MyGUI.enabled.
+		// The game is nearly frozen while this dialog is shown; either button gives back the
+		// time scale and the GUI.
 		Time.timeScale = 0.00001f;
 		if(GUI.Button(new Rect(0+18, 102, 280, 86), "否", returnAlertWinButtonStyle)) {
 			Time.timeScale = 1;
@@ -48,7 +48,9 @@ public class GoBackByButton {
 		}
 		if(GUI.Button(new Rect(280+18, 102, 280, 86), "是", returnAlertWinButtonStyle)) {
 		
+			Time.timeScale = 1;
 			showReturnAlertWin = false;
+			MyGUI.enabled = true;
 			MyColor.backgroundMaterial = (Material)Resources.Load("Materials/background/default/cameraBg");
 		
 		}

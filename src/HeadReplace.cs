@@ -37,9 +37,11 @@ public class HeadReplace : MonoBehaviour
 			eyeflash.GetComponent<SkinnedMeshRenderer>().sharedMesh=eyeflashs[i].GetComponent<SkinnedMeshRenderer>().sharedMesh;
 			teeth.GetComponent<SkinnedMeshRenderer>().sharedMesh=teeths[i].GetComponent<SkinnedMeshRenderer>().sharedMesh;
 			teeth.GetComponent<SkinnedMeshRenderer>().material=teeths[i].GetComponent<SkinnedMeshRenderer>().sharedMaterial;
-			PlayerSet.maleHair=hairs[i];
-			// Both fields get the same hair regardless of whether roleName is "girl" or "boy".
-			PlayerSet.femaleHair=hairs[i];
+			// Only the shown role's default hair follows its head.
+			if(roleName=="boy")
+				PlayerSet.maleHair=hairs[i];
+			else
+				PlayerSet.femaleHair=hairs[i];
 			// The eyebrow is read from the preset's material and written onto the avatar's shared
 			// head material, so it stays in step with the chosen head even though the head
 			// material itself is not swapped. FeatureSet rewrites the material from

@@ -175,6 +175,7 @@ public class NosePresets : MonoBehaviour {
 		
 		// An x angle of 325 is the same turn as -35 degrees.
 		noseLeft.transform.localRotation = Quaternion.Euler(325,0,0);
+		noseLeft.transform.localScale=new Vector3(1,1,1);
 		
 		float noseRightDefaultHorizontal = 0.0151f;
 		Vector3 noseRightDefaultPosition_H = noseRight.transform.localPosition;
@@ -187,6 +188,7 @@ public class NosePresets : MonoBehaviour {
 		noseRight.transform.localPosition=noseRightDefaultPosition_V;
 		
 		noseRight.transform.localRotation = Quaternion.Euler(325,0,0);
+		noseRight.transform.localScale=new Vector3(1,1,1);
 		
 		float nosePhiltrumDefaultVertical = 1.57f;
 		Vector3 nosePhiltrumDefaultPosition_V = nosePhiltrum.transform.localPosition;

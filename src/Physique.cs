@@ -79,9 +79,10 @@ public class Physique : MonoBehaviour {
 			} else if (Input.GetTouch(0).phase == TouchPhase.Ended) {
 				
 				// Only a fast last drag step, over 20 px in one frame, starts inertia. A slow
-				// release keeps the previous scrollVelocity.
+				// release stops the list.
 				if (Mathf.Abs(lastDeltaPos.y) > 20)
 					scrollVelocity = lastDeltaPos.y * 0.5f / Input.GetTouch(0).deltaTime;
+				else scrollVelocity = 0;
 				
 				 timeTouchPhaseEnded = Time.time;
 			}
@@ -94,9 +95,7 @@ public class Physique : MonoBehaviour {
 			// Inertia moves only the body-shape list. The spine offset keeps its last dragged
 			// value.
 			sliderMovePY = (int) (sliderMovePY - frameVelocity * Time.deltaTime);
-			// t is compared against inertiaDuration rather than 1. With 0.5 this stops the inertia
-			// at t = 0.5, while Lerp still gives half the release speed.
-			if (t >= inertiaDuration) scrollVelocity = 0;
+			if (t >= 1) scrollVelocity = 0;
 		}
 		
 		// The range 28 to -2052 lets the 2184-tall slider group scroll until its bottom edge is in
@@ -167,11 +166,11 @@ public class Physique : MonoBehaviour {
 				break;
 			case 4:
 				// Tattoo controls stay disabled when the GUI is locked or tattoos are switched
-				// off. GUI.enabled is then restored for the other controls.
+				// off. GUI.enabled is then restored to the lock for the other controls.
 				if (! MyGUI.enabled) GUI.enabled = MyGUI.enabled;
 				else GUI.enabled = PlayerSet.tattooOn;
 				FeatureSet.SetTattoo();
-				GUI.enabled = true;
+				GUI.enabled = MyGUI.enabled;
 				break;
 			}
 				

@@ -509,7 +509,7 @@ public class PhysiqueAjust : MonoBehaviour {
             GUI.enabled = false;
         }
         else
-            GUI.enabled = true;
+            GUI.enabled = MyGUI.enabled;
         shoulderWidth = Slider("肩部宽度", shoulderWidth, -0.05f, 0.05f);
         breastline = Slider("胸围大小", breastline, 0.85f, 1.5f);
         breastSize = Slider("乳房大小", breastSize, 0.5f, 1.5f);
@@ -517,8 +517,8 @@ public class PhysiqueAjust : MonoBehaviour {
         breastDistance = Slider("乳房间距", breastDistance, -0.03f, 0.03f);
         breastUplift = Slider("乳房凸起", breastUplift, 0, 0.05f);
 
-        // Re-enables the GUI so that later sliders are not left disabled.
-        GUI.enabled = true;
+        // Re-enables the GUI so that later sliders are not left disabled, unless the GUI is locked.
+        GUI.enabled = MyGUI.enabled;
 
         waistline = Slider("腰围大小", waistline, 0.5f, 1.5f);
         waistLength = Slider("腰部长度", waistLength, -0.05f, 0.1f);
@@ -534,20 +534,20 @@ public class PhysiqueAjust : MonoBehaviour {
         if (PlayerSet.isFoldArms)
             GUI.enabled = false;
         else
-            GUI.enabled = true;
+            GUI.enabled = MyGUI.enabled;
         armLengthBias = Slider("胳膊长度", armLengthBias, 0, 0.2f);
 
-        GUI.enabled = true;
+        GUI.enabled = MyGUI.enabled;
         legline = Slider("腿部粗细", legline, 0.5f, 2f);
         legLengthBias = Slider("腿部长度", legLengthBias, 0, 0.2f);
         headSize = Slider("头部大小", headSize, 0.8f, 3f);
         if (PlayerSet.isFoldArms)
             GUI.enabled = false;
         else
-            GUI.enabled = true;
+            GUI.enabled = MyGUI.enabled;
         handSize = Slider("手部大小", handSize, 0.8f, 3f);
 
-        GUI.enabled = true;
+        GUI.enabled = MyGUI.enabled;
         footSize = Slider("脚部大小", footSize, 0.8f, 2f);
     }
 }

@@ -192,7 +192,7 @@ public class SelectRole : MonoBehaviour {
 		}			
 		
 		//帮助
-		if ( showHelpButton ) {
+		if ( showHelpButton && !showUs ) {
 			if( GUI.Button(new Rect(MyGUI.screenWidth-(help.width+20), MyGUI.screenHeight-(help.height+20), help.width, help.height), "", helpStyle) ) {
 				// The screenshot is taken at end of frame, so the slider draws nothing until it
 				// exists, because ShowHelpSlider returns early while screenShot is missing.
@@ -202,7 +202,8 @@ public class SelectRole : MonoBehaviour {
 		}
 		
 		//关于我们
-		if( GUI.Button(new Rect(20, MyGUI.screenHeight-(aboutUs.height+20), aboutUs.width, aboutUs.height), "", aboutUsStyle) ) {
+		// Hidden, as the help button is, while a panel is open: both panels show the one screenshot.
+		if( !showHelp && !showUs && GUI.Button(new Rect(20, MyGUI.screenHeight-(aboutUs.height+20), aboutUs.width, aboutUs.height), "", aboutUsStyle) ) {
 			StartCoroutine(ScreenCapture());
 			showUs = true;
 		}
@@ -268,6 +269,8 @@ public class SelectRole : MonoBehaviour {
 		
 		// The capture uses the real screen size, which can differ from the scaled GUI size it is
 		// later drawn into.
+		if ( screenShot )
+			Destroy(screenShot);
 		screenShot = new Texture2D (screenShotWidth, screenShotHeight, TextureFormat.RGB24, false);
 		screenShot.ReadPixels(new Rect(0, 0, screenShotWidth, screenShotHeight), 0, 0);
 		screenShot.Apply();

@@ -109,6 +109,7 @@ public class Setting : MonoBehaviour
         toggleEyeflash = PlayerSet.eyeflashOn;
         togglePupil = PlayerSet.pupilOn;
         toggleTeeth = PlayerSet.teethOn;
+        toggleWrinkle = PlayerSet.wrinkleOn;
         toggleMuscle = PlayerSet.muscleOn;
         toggleTattoo = PlayerSet.tattooOn;
         toggleLowerGarment = RoleAttire.lowerGarmentOn;
@@ -160,6 +161,10 @@ public class Setting : MonoBehaviour
                             // 0.5*40/0.02 = 1000.
                             scrollVelocity = ((lastDeltaPos.x * 0.5f) / Input.GetTouch(0).deltaTime);
                         }
+                        else
+                        {
+                            scrollVelocity = 0;
+                        }
                         timeTouchPhaseEnded = Time.time;
                     }
                 }
@@ -171,10 +176,9 @@ public class Setting : MonoBehaviour
             // inertiaDuration seconds.
             float t = ((Time.time - timeTouchPhaseEnded) / inertiaDuration);
             float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
-            scrollPosition.x = (scrollPosition.x + (frameVelocity * Time.deltaTime));
-            // t is compared against inertiaDuration rather than 1, so with 0.5 the flag resets at
-            // t = 0.5, a quarter of a second after release.
-            if ((t >= inertiaDuration))
+            // The glide keeps the drag's direction, opposite to the finger as in the drag above.
+            scrollPosition.x = (scrollPosition.x - (frameVelocity * Time.deltaTime));
+            if ((t >= 1))
             {
                 scrollVelocity = 0;
             }
@@ -307,8 +311,8 @@ public class Setting : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws the clothing toggles and writes them to RoleAttire; underwear state is then
-    /// recomputed, so the user's own underwear toggle is overwritten each frame.
+    /// Draws the clothing toggles and writes them to RoleAttire; underwear state then follows
+    /// the lower garment, and while one stays worn the user's own underwear toggle decides.
     /// </summary>
     public virtual void DressSetting()
     {
@@ -324,9 +328,10 @@ public class Setting : MonoBehaviour
         toggleOnepiece = GUILayout.Toggle(toggleOnepiece, "长 装", new GUILayoutOption[] {GUILayout.Width(64), GUILayout.Height(64)});
         GUILayout.Space(20);
         // Underwear toggle is enabled only while a lower garment is worn.
-        GUI.enabled = RoleAttire.lowerGarmentOn;
+        bool lowerGarmentWorn = RoleAttire.lowerGarmentOn;
+        GUI.enabled = MyGUI.enabled && lowerGarmentWorn;
         toggleUnderclothes = GUILayout.Toggle(toggleUnderclothes, "内 衣", new GUILayoutOption[] {GUILayout.Width(64), GUILayout.Height(64)});
-        GUI.enabled = true;
+        GUI.enabled = MyGUI.enabled;
         GUILayout.Space(20);
         toggleBag = GUILayout.Toggle(toggleBag, "皮 包", new GUILayoutOption[] {GUILayout.Width(64), GUILayout.Height(64)});
         GUILayout.Space(20);
@@ -344,14 +349,14 @@ public class Setting : MonoBehaviour
         RoleAttire.eyeglassOn = toggleEyeglass;
         RoleAttire.hatOn = toggleHat;
         RoleAttire.shoesOn = toggleShoes;
-        // With underwear locked, taking off the lower garment forces underwear on; every other
-        // case forces it off.
+        // With underwear locked, taking off the lower garment forces underwear on; putting one on
+        // forces it off, and while one stays worn the toggle is kept.
         if ((!toggleLowerGarment && RoleAttire.underclothesLock))
         {
             toggleUnderclothes = true;
             RoleAttire.underclothesOn = true;
         }
-        else
+        else if (!lowerGarmentWorn)
         {
             toggleUnderclothes = false;
             RoleAttire.underclothesOn = false;
@@ -378,13 +383,18 @@ public class Setting : MonoBehaviour
         String path = ("file://" + Application.persistentDataPath + "/" + name);
         var www = new WWW(path);
         yield return www;
-        customTexture = www.texture;
-        // Unity object truthiness: a failed or missing load leaves the current background
-        // unchanged.
-        if ((bool)customTexture)
+        // A failed or missing load gives an error, and its texture is only a placeholder, so the
+        // current background is left unchanged; the one replaced is released.
+        if (www.error == null)
         {
+            if ((bool)customTexture)
+            {
+                UnityEngine.Object.Destroy(customTexture);
+            }
+            customTexture = www.texture;
             background.renderer.material.mainTexture = customTexture;
         }
+        www.Dispose();
     }
 
     /// <summary>

@@ -26,12 +26,14 @@ public class AppearanceTests
 	public void FaceEyeNoseAndMouthPresetsMoveTheFaceControls()
 	{
 		string output = Run(Girl.Concat(new[] { "click 脸型", "click faceRound", "click 眼睛", "click eyePhoenix", "click 鼻子", "click noseHawk",
-			"click 嘴唇", "click mouthThick", "show faceLeft", "show eyeLeft", "show noseTip", "show mouthUp" }).ToArray());
+			"click 嘴唇", "click mouthThick", "show faceLeft", "show eyeLeft", "show noseTip", "show mouthUp",
+			"click 鼻子", "click noseSnub", "click noseUpturn", "show noseLeft" }).ToArray());
 		float[] face = Transform(output, "faceLeft"), eye = Transform(output, "eyeLeft"), nose = Transform(output, "noseTip"), mouth = Transform(output, "mouthUp");
 		Assert.Equal(new[] { -0.05f, 1.54f }, face.Skip(3).Take(2));
 		Assert.Equal(1.62f, eye[4]);
 		Assert.Equal(new[] { 1.57f, 0.12f, 45f }, nose.Skip(4).Take(3));
 		Assert.Equal(new[] { 1.555f, 0.108f, 1.25f }, new[] { mouth[4], mouth[5], mouth[10] });
+		Assert.Equal(new[] { 1f, 1f, 1f }, Transform(output, "noseLeft").Skip(9));   // Snub's wide nostrils do not carry over
 	}
 
 	[Fact]

@@ -33,10 +33,10 @@ public class DeportmentTests
 		File.WriteAllBytes(Path.Combine(DataFolder, photo), red.EncodeToPNG());
 		try
 		{
-			string output = Run(Girl.Concat(new[] { "click 设置", "click 头 发", "click 着装配饰", "click 下 装", "frames 1",
+			string output = Run(Girl.Concat(new[] { "click 设置", "click 头 发", "click 皱纹", "click 着装配饰", "click 下 装", "frames 1",
 				"show girl/hair", "show girl/attire/clothes/underclothes", "click 获取积分", "screen",
 				"click 更换背景", "click cameraBg02", "click gallery", "send \"Main Camera\" Message " + photo, "frames 2", "show Background",
-				"click 环境颜色", "click color03", "show Skylight", "show viewCamera" }).ToArray());
+				"click 环境颜色", "click color03", "show Skylight", "show viewCamera", "click 容貌", "frames 1", "click 设置", "frames 1", "screen" }).ToArray());
 			string[] shows = output.Split("object ");
 			Assert.Contains("renderer enabled False", shows[1]);
 			Assert.Contains("renderer enabled True", shows[2]);
@@ -46,6 +46,7 @@ public class DeportmentTests
 			Assert.Contains("texture _MainTex deportment-photo 4x4 mean RGBA(1.000, 0.000, 0.000", shows[3]);
 			Assert.Contains("colour RGBA(0.784, 0.961, 0.941", Line(shows[4], "light"));
 			Assert.Contains("colour RGBA(0.784, 0.961, 0.941", Line(shows[5], "light"));
+			Assert.Contains("Toggle 皱纹 on", shows[5]);   // kept when the panel opens again
 		}
 		finally { File.Delete(Path.Combine(DataFolder, photo)); }
 	}

@@ -21,7 +21,8 @@ public class DressingTests
 		string output = Run(Girl.Concat(new[] { "click 设置", "frames 1", "click 纹身", "click 身材", "frames 1",
 			"click skinTone05", "click 体形", "click girl03", "click 腰背", "slide 0 0.7", "click 塑身", "slide 0 1.2",
 			"click 纹身", "click tattoo02", "click nudeFemale", "frames 2", "show girl/body",
-			"show girl/skeleton/CenterRoot/pelvis", "show " + Neck, "show girl", "show girl/attire/clothes/underclothes" }).ToArray());
+			"show girl/skeleton/CenterRoot/pelvis", "show " + Neck, "show girl", "show girl/attire/clothes/underclothes",
+			"key Escape", "click nudeFemaleInverse" }).ToArray());
 		Assert.Contains("colour RGBA(0.553, 0.392, 0.306", Of(output, "girl/body", "renderer"));
 		Assert.Contains("_Tattoo tattoo02", output);
 		Assert.Equal(new[] { 1.26f, 1, 1.26f }, Numbers(Of(output, "girl/skeleton/CenterRoot/pelvis", "position").Split("scale")[1]));
@@ -29,6 +30,7 @@ public class DressingTests
 		Assert.Contains("weight 0.7", Of(output, "girl", "animation girlPoserSA"));
 		Assert.Contains("layer 31 weight 1 enabled True", Of(output, "girl", "animation girlFoldArms"));
 		Assert.Contains("renderer enabled True", Of(output, "girl/attire/clothes/underclothes", "renderer"));
+		Assert.Contains("click not taken: nudeFemaleInverse", output);   // locked by the go-back dialog after the tattoo tab
 	}
 
 	[Fact]

@@ -116,13 +116,14 @@ public class StartScreenTests
 		if (existed) Directory.Move(dir, aside);
 		try
 		{
-			string output = Run("frames 6", "click share", "click help", "frames 27", "screen", "click goBack", "frames 3", "screen", "frames 25", "screen",
+			string output = Run("frames 6", "click share", "click help", "frames 27", "click aboutUs", "screen", "click goBack", "frames 3", "screen", "frames 25", "screen",
 				"click aboutUs", "frames 27", "screen", "click goBackUp", "frames 27", "screen", "click gallery", "screen", "frames 91", "screen",
 				"key Escape", "screen", "click 否", "frames 1", "screen", "key Escape", "click 是", "frames 1");
 			string[] s = StartTests.Screens(output);
 			Assert.Contains("android: Share(这应用真心不错", output);
 			Assert.Contains("DrawTexture help", s[0]);
 			Assert.DoesNotContain("Button help", s[0]);
+			Assert.Contains("click not taken: aboutUs", output);   // hidden under the help panel
 			Assert.Contains("Button goBack", s[1]);   // sliding out
 			Assert.DoesNotContain("goBack", s[2]);
 			Assert.Contains("Button help", s[2]);
