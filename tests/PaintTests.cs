@@ -131,7 +131,7 @@ public class PaintRuleTests
 		other.mesh.vertices = new[] { new Vector3(9, 0, 0) };
 		Assert.Equal(5, SculpActions.undoContainer.Count);
 		SculpActions.UndoCurrentAction();   // the other object's stroke, on that object alone
-		Assert.Equal(0, other.mesh.vertices.Length);
+		Assert.Empty(other.mesh.vertices);
 		Assert.Equal(6, filter.mesh.vertices[0].x);
 		SculpActions.UndoCurrentAction();
 		Assert.Equal(5, filter.mesh.vertices[0].x);
