@@ -33,6 +33,26 @@ public class PaintAction
             }
         }
     }
+
+    /// <summary>
+    /// Undoes or redoes the step: the shown texture and the one kept here change places.
+    /// </summary>
+    public void SwapWithShown()
+    {
+        Texture shown = objectToPaint.renderer.material.mainTexture;
+        objectToPaint.renderer.material.mainTexture = textureToPaint;
+        textureToPaint = (Texture2D)shown;
+    }
+
+    /// <summary>
+    /// Releases the kept texture of a step that leaves the history, unless it is the original
+    /// that Clear put back.
+    /// </summary>
+    public void Release()
+    {
+        if (textureToPaint != textureOfOriginal)
+            Object.Destroy(textureToPaint);
+    }
 }
 
 /// <summary>
@@ -75,8 +95,7 @@ public class PaintActions : MonoBehaviour
         undoContainer.Add(hitAction);
         // A new stroke discards the undone ones, so redo cannot bring them back over it.
         foreach (PaintAction undone in redoContainer)
-            if (undone.textureToPaint != undone.textureOfOriginal)
-                Object.Destroy(undone.textureToPaint);
+            undone.Release();
         redoContainer.Clear();
         currentRedoAction = null;
         paintRedoEnabled = false;
@@ -88,9 +107,8 @@ public class PaintActions : MonoBehaviour
         if (undoContainer.Count > 10)
         {
             // Dropping the oldest entry also drops that object's original from what Clear can
-            // restore. Its snapshot is released, unless it is the original that Clear put back.
-            if (undoContainer[0].textureToPaint != undoContainer[0].textureOfOriginal)
-                Object.Destroy(undoContainer[0].textureToPaint);
+            // restore. Its snapshot is released.
+            undoContainer[0].Release();
             undoContainer.RemoveAt(0);
         }
         currentUndoAction = hitAction;
@@ -133,10 +151,7 @@ public class PaintActions : MonoBehaviour
             undoContainer.Remove(currentUndoAction);
             // The step is undone by showing its own snapshot, taken before its stroke; the shown
             // texture takes the snapshot's place, so redo can show the stroke again.
-            Texture shown = currentRedoAction.objectToPaint.renderer.material.mainTexture;
-            currentRedoAction.objectToPaint.renderer.material.mainTexture =
-                currentRedoAction.textureToPaint;
-            currentRedoAction.textureToPaint = (Texture2D)shown;
+            currentRedoAction.SwapWithShown();
             if (undoContainer.Count > 0)
             {
                 currentUndoAction = undoContainer[undoContainer.Count - 1];
@@ -168,10 +183,7 @@ public class PaintActions : MonoBehaviour
             currentUndoAction = currentRedoAction;
             redoContainer.Remove(currentRedoAction);
             // As in undo, the redone step's texture and the shown one change places.
-            Texture shown = currentUndoAction.objectToPaint.renderer.material.mainTexture;
-            currentUndoAction.objectToPaint.renderer.material.mainTexture =
-                currentUndoAction.textureToPaint;
-            currentUndoAction.textureToPaint = (Texture2D)shown;
+            currentUndoAction.SwapWithShown();
             if (redoContainer.Count > 0)
             {
                 currentRedoAction = redoContainer[redoContainer.Count - 1];

@@ -51,4 +51,14 @@ public class SculpAction  {
 			}
 		}
 	}
+	
+	/// <summary>
+	/// Undoes or redoes the action: the mesh's vertices and the ones kept here change places.
+	/// </summary>
+	public void SwapWithShown (){
+		Mesh shown = (objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh;
+		Vector3[] shownVertices = shown.vertices;
+		shown.vertices = vertices;
+		vertices = shownVertices;
+	}
 }

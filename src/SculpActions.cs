@@ -80,10 +80,7 @@ public class SculpActions : MonoBehaviour {
 			// stroke, change places with the mesh's, so redo can bring the stroke back.
 			undoContainer.Remove(currentUndoAction);
 			
-			Mesh undone = (currentRedoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh;
-			Vector3[] shown = undone.vertices;
-			undone.vertices = currentRedoAction.vertices;
-			currentRedoAction.vertices = shown;
+			currentRedoAction.SwapWithShown();
 			
 			if (undoContainer.Count > 0) {
 				currentUndoAction = undoContainer[undoContainer.Count-1];
@@ -113,10 +110,7 @@ public class SculpActions : MonoBehaviour {
 		    redoContainer.Remove(currentRedoAction);
 			
 			// Mirrors undo: the redone action's vertices and the mesh's change places.
-			Mesh redone = (currentUndoAction.objectToSculp.GetComponent(typeof(MeshFilter))as MeshFilter).mesh;
-			Vector3[] shown = redone.vertices;
-			redone.vertices = currentUndoAction.vertices;
-			currentUndoAction.vertices = shown;
+			currentUndoAction.SwapWithShown();
 			
 			if (redoContainer.Count > 0) {
 				currentRedoAction = redoContainer[redoContainer.Count-1];
