@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Jobs 5 to 8: the 容貌 panel's head presets, face presets, hair and its colour picker, and the
+/// <summary>The 容貌 panel's head presets, face presets, hair and its colour picker, and the
 /// face textures; features switched off in 设置 leave their controls disabled with a tip.</summary>
 public class AppearanceTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Jobs 13, 14 and 15: deportment (poses, actions, expressions), the setting panel and
+/// <summary>Deportment (poses, actions, expressions), the setting panel and
 /// turning and zooming the view.</summary>
 public class DeportmentTests
 {
@@ -68,7 +68,7 @@ public class DeportmentTests
 	}
 }
 
-/// <summary>Job 18: snapshots saved to /sdcard/易容, which the start screen's gallery then opens.</summary>
+/// <summary>Snapshots saved to /sdcard/易容, which the start screen's gallery then opens.</summary>
 [Collection("sdcard")]
 public class SnapshotTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Jobs 9 to 12: physique, dressing, shoes and the close-up; and the rules they rest on:
+/// <summary>Physique, dressing, shoes and the close-up; and the rules they rest on:
 /// underclothes, heel weights and the girl's folded arms.</summary>
 public class DressingTests
 {

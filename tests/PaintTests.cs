@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Jobs 16 and 17: painting and sculpting the role in the view.</summary>
+/// <summary>Painting and sculpting the role in the view.</summary>
 public class PaintTests
 {
 	static float[] MainTexMean(string output) { return Numbers(Line(output, "texture _MainTex")).Skip(2).Take(4).ToArray(); }
@@ -54,7 +54,7 @@ public class PaintTests
 	}
 }
 
-/// <summary>Jobs 16, 17 and 20 in-process: the undo rules, the sculpt falloffs and the parts nothing in the game calls.</summary>
+/// <summary>In-process: the undo rules, the sculpt falloffs and the parts nothing in the game calls.</summary>
 [Collection("InProcess")]
 public class PaintRuleTests
 {

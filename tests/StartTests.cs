@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Jobs 1, 2, 4 and 19: the loading screen, picking a role, the main menu and the role's
+/// <summary>The loading screen, picking a role, the main menu and the role's
 /// set-up scripts; and the go-back reset (MainMenu.RecoverParameter).</summary>
 public class StartTests
 {
@@ -103,7 +103,7 @@ public class StartTests
 	}
 }
 
-/// <summary>Job 3: the start screen's share, help, about-us, gallery and exit. The gallery looks in
+/// <summary>The start screen's share, help, about-us, gallery and exit. The gallery looks in
 /// /sdcard/易容, where the snapshot tests save.</summary>
 [Collection("sdcard")]
 public class StartScreenTests
