@@ -576,7 +576,7 @@ public class Appearance : MonoBehaviour {
 		if(!MyGUI.isSnapshot){
 			//调整头发颜色
 			if(toolbarInt==2)
-				HairColor.ah(hairColorDiscPY);
+				HairColor.DrawHairColors(hairColorDiscPY);
 			
 			//眼珠位置微调
 			if(toolbarInt==6)

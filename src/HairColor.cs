@@ -14,7 +14,7 @@ public class HairColor : MonoBehaviour
 	/// returns null.
 	/// </summary>
 	[Boo.Lang.DuckTypedAttribute()]
-	public static object ah ( int PY  )
+	public static object DrawHairColors ( int PY  )
 	{
 		// Starting at -1 means nothing is highlighted, and the selection lasts only for the frame
 		// of the click.
