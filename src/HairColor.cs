@@ -29,7 +29,7 @@ public class HairColor : MonoBehaviour
 		
 		hairColorTextures = (Texture[])hairColorTextureLoad.ToBuiltin(typeof(Texture2D));
 		
-		selectedIndex = GUI.SelectionGrid(new Rect((MyGUI.screenWidth - hairColorTextures.Length * 64) / 2, (float)PY, (float)(hairColorTextures.Length * 64), (float)64),  selectedIndex, hairColorTextures, hairColorTextures.Length, GUIStyle.none);  
+		selectedIndex = GUI.SelectionGrid(new Rect((MyGUI.screenWidth - hairColorTextures.Length * 64) / 2, PY, hairColorTextures.Length * 64, 64),  selectedIndex, hairColorTextures, hairColorTextures.Length, GUIStyle.none);  
 		
 		// These colours line up with the first five icons. The last icon, the palette, has no
 		// colour entry.
