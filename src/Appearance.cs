@@ -181,9 +181,8 @@ public class Appearance : MonoBehaviour {
 			
 			if(MainMenu.mainMenuInt==0){		//主菜单页面
 				
-				float tempPositionZ = 1.2f;
 				Vector3 viewCameraPosition = viewCamera.transform.position;
-				viewCameraPosition.z = tempPositionZ;
+				viewCameraPosition.z = 1.2f;
 				viewCamera.transform.position = viewCameraPosition;
 				
 				viewCameraTarget.transform.position = GameObject.Find("CenterHead").transform.position;
@@ -191,10 +190,9 @@ public class Appearance : MonoBehaviour {
 			else{							//调试页面
 			
 				viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;		
-				float p = 7.5f;
-				Vector3 r = viewCamera.transform.position;
-				r.z = p;
-				viewCamera.transform.position = r;
+				Vector3 viewCameraPosition = viewCamera.transform.position;
+				viewCameraPosition.z = 7.5f;
+				viewCamera.transform.position = viewCameraPosition;
 				
 				viewCameraTarget.transform.position = (GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController)) as CharacterController).center;
 				
@@ -224,10 +222,9 @@ public class Appearance : MonoBehaviour {
 			viewCamera = GameObject.Find("viewCamera");
 			
 			viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;		
-			float n = 1.2f;
-			Vector3 q = viewCamera.transform.position;
-			q.z = n;
-			viewCamera.transform.position = q;
+			Vector3 viewCameraPosition = viewCamera.transform.position;
+			viewCameraPosition.z = 1.2f;
+			viewCamera.transform.position = viewCameraPosition;
 			
 			viewCameraTarget = GameObject.Find("viewCameraTarget");
 			viewCameraTarget.transform.position = GameObject.Find("CenterHead").transform.position;
