@@ -9,26 +9,26 @@ public class FacePresets : MonoBehaviour
 		// Each preset looks up the five head points by name, so they must exist in the scene under
 		// exactly these names. Find returns null for a missing one, and the first transform access
 		// on it throws.
-		GameObject go = GameObject.Find("faceLeft");
-		GameObject go2 = GameObject.Find("faceRight");
-		GameObject go3 = GameObject.Find("jawboneLeft");
-		GameObject go4 = GameObject.Find("jawboneRight");
-		GameObject go5 = GameObject.Find("jaw");
+		GameObject faceLeft = GameObject.Find("faceLeft");
+		GameObject faceRight = GameObject.Find("faceRight");
+		GameObject jawboneLeft = GameObject.Find("jawboneLeft");
+		GameObject jawboneRight = GameObject.Find("jawboneRight");
+		GameObject jaw = GameObject.Find("jaw");
 		// Normal is the only preset that writes full positions and resets rotations. The other
 		// presets change just one or two axes and leave the rest as they were, so picking Normal
 		// restores the axes they leave alone.
-		go.transform.localPosition = new Vector3(-0.04303306f, 1.543951f, 0.06463526f);
-		go.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-		go2.transform.localPosition = new Vector3(0.04300752f, 1.543969f, 0.06462723f);
-		go2.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-		go3.transform.localPosition = new Vector3(-0.04869675f, 1.5542f, 0.03128425f);
-		go3.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-		go4.transform.localPosition = new Vector3(0.0486965f, 1.5542f, 0.03128425f);
-		go4.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		faceLeft.transform.localPosition = new Vector3(-0.04303306f, 1.543951f, 0.06463526f);
+		faceLeft.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		faceRight.transform.localPosition = new Vector3(0.04300752f, 1.543969f, 0.06462723f);
+		faceRight.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		jawboneLeft.transform.localPosition = new Vector3(-0.04869675f, 1.5542f, 0.03128425f);
+		jawboneLeft.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		jawboneRight.transform.localPosition = new Vector3(0.0486965f, 1.5542f, 0.03128425f);
+		jawboneRight.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 		// The jaw's x scale is the only jaw value the presets vary (1, 1.8 or 0.5). Normal also
 		// zeroes the jaw rotation, which no other preset writes.
-		go5.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-		go5.transform.localScale = new Vector3(1f, 1f, 1f);
+		jaw.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		jaw.transform.localScale = new Vector3(1f, 1f, 1f);
 	}
 
 	/// <summary>
@@ -37,50 +37,50 @@ public class FacePresets : MonoBehaviour
 	/// </summary>
 	public static void Round()
 	{
-		GameObject go = GameObject.Find("faceLeft");
-		GameObject go2 = GameObject.Find("faceRight");
-		GameObject go3 = GameObject.Find("jawboneLeft");
-		GameObject go4 = GameObject.Find("jawboneRight");
-		GameObject go5 = GameObject.Find("jaw");
+		GameObject faceLeft = GameObject.Find("faceLeft");
+		GameObject faceRight = GameObject.Find("faceRight");
+		GameObject jawboneLeft = GameObject.Find("jawboneLeft");
+		GameObject jawboneRight = GameObject.Find("jawboneRight");
+		GameObject jaw = GameObject.Find("jaw");
 		// A Vector3 taken from a transform is a copy. Each change must be written back through
 		// localPosition, or it is lost.
 		float x = -0.05f;
-		Vector3 localPosition = go.transform.localPosition;
+		Vector3 localPosition = faceLeft.transform.localPosition;
 		localPosition.x = x;
-		go.transform.localPosition = localPosition;
+		faceLeft.transform.localPosition = localPosition;
 		// Here the cheek y is 1.54, while Normal uses about 1.544. Switching between Normal and
 		// Round shifts the cheeks by roughly 0.004 vertically.
 		float y = 1.54f;
-		Vector3 localPosition2 = go.transform.localPosition;
+		Vector3 localPosition2 = faceLeft.transform.localPosition;
 		localPosition2.y = y;
-		go.transform.localPosition = localPosition2;
+		faceLeft.transform.localPosition = localPosition2;
 		float x2 = 0.05f;
-		Vector3 localPosition3 = go2.transform.localPosition;
+		Vector3 localPosition3 = faceRight.transform.localPosition;
 		localPosition3.x = x2;
-		go2.transform.localPosition = localPosition3;
+		faceRight.transform.localPosition = localPosition3;
 		float y2 = 1.54f;
-		Vector3 localPosition4 = go2.transform.localPosition;
+		Vector3 localPosition4 = faceRight.transform.localPosition;
 		localPosition4.y = y2;
-		go2.transform.localPosition = localPosition4;
+		faceRight.transform.localPosition = localPosition4;
 		// The jawbones move out to ±0.052 (Normal ±0.0487) and back to z 0.02 (Normal about
 		// 0.031).
 		float x3 = -0.052f;
-		Vector3 localPosition5 = go3.transform.localPosition;
+		Vector3 localPosition5 = jawboneLeft.transform.localPosition;
 		localPosition5.x = x3;
-		go3.transform.localPosition = localPosition5;
+		jawboneLeft.transform.localPosition = localPosition5;
 		float z = 0.02f;
-		Vector3 localPosition6 = go3.transform.localPosition;
+		Vector3 localPosition6 = jawboneLeft.transform.localPosition;
 		localPosition6.z = z;
-		go3.transform.localPosition = localPosition6;
+		jawboneLeft.transform.localPosition = localPosition6;
 		float x4 = 0.052f;
-		Vector3 localPosition7 = go4.transform.localPosition;
+		Vector3 localPosition7 = jawboneRight.transform.localPosition;
 		localPosition7.x = x4;
-		go4.transform.localPosition = localPosition7;
+		jawboneRight.transform.localPosition = localPosition7;
 		float z2 = 0.02f;
-		Vector3 localPosition8 = go4.transform.localPosition;
+		Vector3 localPosition8 = jawboneRight.transform.localPosition;
 		localPosition8.z = z2;
-		go4.transform.localPosition = localPosition8;
-		go5.transform.localScale = new Vector3(1f, 1f, 1f);
+		jawboneRight.transform.localPosition = localPosition8;
+		jaw.transform.localScale = new Vector3(1f, 1f, 1f);
 	}
 
 	/// <summary>
@@ -89,44 +89,44 @@ public class FacePresets : MonoBehaviour
 	/// </summary>
 	public static void Square()
 	{
-		GameObject go = GameObject.Find("faceLeft");
-		GameObject go2 = GameObject.Find("faceRight");
-		GameObject go3 = GameObject.Find("jawboneLeft");
-		GameObject go4 = GameObject.Find("jawboneRight");
-		GameObject go5 = GameObject.Find("jaw");
+		GameObject faceLeft = GameObject.Find("faceLeft");
+		GameObject faceRight = GameObject.Find("faceRight");
+		GameObject jawboneLeft = GameObject.Find("jawboneLeft");
+		GameObject jawboneRight = GameObject.Find("jawboneRight");
+		GameObject jaw = GameObject.Find("jaw");
 		float x = -0.055f;
-		Vector3 localPosition = go.transform.localPosition;
+		Vector3 localPosition = faceLeft.transform.localPosition;
 		localPosition.x = x;
-		go.transform.localPosition = localPosition;
+		faceLeft.transform.localPosition = localPosition;
 		float y = 1.54f;
-		Vector3 localPosition2 = go.transform.localPosition;
+		Vector3 localPosition2 = faceLeft.transform.localPosition;
 		localPosition2.y = y;
-		go.transform.localPosition = localPosition2;
+		faceLeft.transform.localPosition = localPosition2;
 		float x2 = 0.055f;
-		Vector3 localPosition3 = go2.transform.localPosition;
+		Vector3 localPosition3 = faceRight.transform.localPosition;
 		localPosition3.x = x2;
-		go2.transform.localPosition = localPosition3;
+		faceRight.transform.localPosition = localPosition3;
 		float y2 = 1.54f;
-		Vector3 localPosition4 = go2.transform.localPosition;
+		Vector3 localPosition4 = faceRight.transform.localPosition;
 		localPosition4.y = y2;
-		go2.transform.localPosition = localPosition4;
+		faceRight.transform.localPosition = localPosition4;
 		float x3 = -0.055f;
-		Vector3 localPosition5 = go3.transform.localPosition;
+		Vector3 localPosition5 = jawboneLeft.transform.localPosition;
 		localPosition5.x = x3;
-		go3.transform.localPosition = localPosition5;
+		jawboneLeft.transform.localPosition = localPosition5;
 		float z = 0.02f;
-		Vector3 localPosition6 = go3.transform.localPosition;
+		Vector3 localPosition6 = jawboneLeft.transform.localPosition;
 		localPosition6.z = z;
-		go3.transform.localPosition = localPosition6;
+		jawboneLeft.transform.localPosition = localPosition6;
 		float x4 = 0.055f;
-		Vector3 localPosition7 = go4.transform.localPosition;
+		Vector3 localPosition7 = jawboneRight.transform.localPosition;
 		localPosition7.x = x4;
-		go4.transform.localPosition = localPosition7;
+		jawboneRight.transform.localPosition = localPosition7;
 		float z2 = 0.02f;
-		Vector3 localPosition8 = go4.transform.localPosition;
+		Vector3 localPosition8 = jawboneRight.transform.localPosition;
 		localPosition8.z = z2;
-		go4.transform.localPosition = localPosition8;
-		go5.transform.localScale = new Vector3(1.8f, 1f, 1f);
+		jawboneRight.transform.localPosition = localPosition8;
+		jaw.transform.localScale = new Vector3(1.8f, 1f, 1f);
 	}
 
 	/// <summary>
@@ -135,44 +135,44 @@ public class FacePresets : MonoBehaviour
 	/// </summary>
 	public static void Triangle()
 	{
-		GameObject go = GameObject.Find("faceLeft");
-		GameObject go2 = GameObject.Find("faceRight");
-		GameObject go3 = GameObject.Find("jawboneLeft");
-		GameObject go4 = GameObject.Find("jawboneRight");
-		GameObject go5 = GameObject.Find("jaw");
+		GameObject faceLeft = GameObject.Find("faceLeft");
+		GameObject faceRight = GameObject.Find("faceRight");
+		GameObject jawboneLeft = GameObject.Find("jawboneLeft");
+		GameObject jawboneRight = GameObject.Find("jawboneRight");
+		GameObject jaw = GameObject.Find("jaw");
 		float x = -0.035f;
-		Vector3 localPosition = go.transform.localPosition;
+		Vector3 localPosition = faceLeft.transform.localPosition;
 		localPosition.x = x;
-		go.transform.localPosition = localPosition;
+		faceLeft.transform.localPosition = localPosition;
 		float y = 1.54f;
-		Vector3 localPosition2 = go.transform.localPosition;
+		Vector3 localPosition2 = faceLeft.transform.localPosition;
 		localPosition2.y = y;
-		go.transform.localPosition = localPosition2;
+		faceLeft.transform.localPosition = localPosition2;
 		float x2 = 0.035f;
-		Vector3 localPosition3 = go2.transform.localPosition;
+		Vector3 localPosition3 = faceRight.transform.localPosition;
 		localPosition3.x = x2;
-		go2.transform.localPosition = localPosition3;
+		faceRight.transform.localPosition = localPosition3;
 		float y2 = 1.54f;
-		Vector3 localPosition4 = go2.transform.localPosition;
+		Vector3 localPosition4 = faceRight.transform.localPosition;
 		localPosition4.y = y2;
-		go2.transform.localPosition = localPosition4;
+		faceRight.transform.localPosition = localPosition4;
 		float x3 = -0.049f;
-		Vector3 localPosition5 = go3.transform.localPosition;
+		Vector3 localPosition5 = jawboneLeft.transform.localPosition;
 		localPosition5.x = x3;
-		go3.transform.localPosition = localPosition5;
+		jawboneLeft.transform.localPosition = localPosition5;
 		float z = 0.031f;
-		Vector3 localPosition6 = go3.transform.localPosition;
+		Vector3 localPosition6 = jawboneLeft.transform.localPosition;
 		localPosition6.z = z;
-		go3.transform.localPosition = localPosition6;
+		jawboneLeft.transform.localPosition = localPosition6;
 		float x4 = 0.049f;
-		Vector3 localPosition7 = go4.transform.localPosition;
+		Vector3 localPosition7 = jawboneRight.transform.localPosition;
 		localPosition7.x = x4;
-		go4.transform.localPosition = localPosition7;
+		jawboneRight.transform.localPosition = localPosition7;
 		float z2 = 0.031f;
-		Vector3 localPosition8 = go4.transform.localPosition;
+		Vector3 localPosition8 = jawboneRight.transform.localPosition;
 		localPosition8.z = z2;
-		go4.transform.localPosition = localPosition8;
-		go5.transform.localScale = new Vector3(0.5f, 1f, 1f);
+		jawboneRight.transform.localPosition = localPosition8;
+		jaw.transform.localScale = new Vector3(0.5f, 1f, 1f);
 	}
 
 	/// <summary>
@@ -181,44 +181,44 @@ public class FacePresets : MonoBehaviour
 	/// </summary>
 	public static void Width()
 	{
-		GameObject go = GameObject.Find("faceLeft");
-		GameObject go2 = GameObject.Find("faceRight");
-		GameObject go3 = GameObject.Find("jawboneLeft");
-		GameObject go4 = GameObject.Find("jawboneRight");
-		GameObject go5 = GameObject.Find("jaw");
+		GameObject faceLeft = GameObject.Find("faceLeft");
+		GameObject faceRight = GameObject.Find("faceRight");
+		GameObject jawboneLeft = GameObject.Find("jawboneLeft");
+		GameObject jawboneRight = GameObject.Find("jawboneRight");
+		GameObject jaw = GameObject.Find("jaw");
 		float x = -0.05f;
-		Vector3 localPosition = go.transform.localPosition;
+		Vector3 localPosition = faceLeft.transform.localPosition;
 		localPosition.x = x;
-		go.transform.localPosition = localPosition;
+		faceLeft.transform.localPosition = localPosition;
 		float y = 1.55f;
-		Vector3 localPosition2 = go.transform.localPosition;
+		Vector3 localPosition2 = faceLeft.transform.localPosition;
 		localPosition2.y = y;
-		go.transform.localPosition = localPosition2;
+		faceLeft.transform.localPosition = localPosition2;
 		float x2 = 0.05f;
-		Vector3 localPosition3 = go2.transform.localPosition;
+		Vector3 localPosition3 = faceRight.transform.localPosition;
 		localPosition3.x = x2;
-		go2.transform.localPosition = localPosition3;
+		faceRight.transform.localPosition = localPosition3;
 		float y2 = 1.55f;
-		Vector3 localPosition4 = go2.transform.localPosition;
+		Vector3 localPosition4 = faceRight.transform.localPosition;
 		localPosition4.y = y2;
-		go2.transform.localPosition = localPosition4;
+		faceRight.transform.localPosition = localPosition4;
 		float x3 = -0.049f;
-		Vector3 localPosition5 = go3.transform.localPosition;
+		Vector3 localPosition5 = jawboneLeft.transform.localPosition;
 		localPosition5.x = x3;
-		go3.transform.localPosition = localPosition5;
+		jawboneLeft.transform.localPosition = localPosition5;
 		float z = 0.03f;
-		Vector3 localPosition6 = go3.transform.localPosition;
+		Vector3 localPosition6 = jawboneLeft.transform.localPosition;
 		localPosition6.z = z;
-		go3.transform.localPosition = localPosition6;
+		jawboneLeft.transform.localPosition = localPosition6;
 		float x4 = 0.049f;
-		Vector3 localPosition7 = go4.transform.localPosition;
+		Vector3 localPosition7 = jawboneRight.transform.localPosition;
 		localPosition7.x = x4;
-		go4.transform.localPosition = localPosition7;
+		jawboneRight.transform.localPosition = localPosition7;
 		float z2 = 0.03f;
-		Vector3 localPosition8 = go4.transform.localPosition;
+		Vector3 localPosition8 = jawboneRight.transform.localPosition;
 		localPosition8.z = z2;
-		go4.transform.localPosition = localPosition8;
-		go5.transform.localScale = new Vector3(0.5f, 1f, 1f);
+		jawboneRight.transform.localPosition = localPosition8;
+		jaw.transform.localScale = new Vector3(0.5f, 1f, 1f);
 	}
 
 	public virtual void Main()
