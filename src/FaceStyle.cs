@@ -32,13 +32,13 @@ public class FaceStyle : MonoBehaviour
 		// The icons sit in one row, as the column count equals the icon count. The preset chosen
 		// is reapplied on every call, not only when the selection changes.
 		faceStyleInt = GUILayout.SelectionGrid(faceStyleInt, faceTextures, faceTextures.Length);
-		System.Action[] array = new System.Action[] { FacePresets.Normal, FacePresets.Round, FacePresets.Square, FacePresets.Triangle, FacePresets.Width };
+		System.Action[] faceActions = new System.Action[] { FacePresets.Normal, FacePresets.Round, FacePresets.Square, FacePresets.Triangle, FacePresets.Width };
 		for (int i = 0; i < faceTextures.Length; i++)
 		{
 			int num = faceStyleInt;
 			if (num == i)
 			{
-				array[i].Invoke();
+				faceActions[i].Invoke();
 			}
 		}
 	}
