@@ -383,8 +383,7 @@ public class EyeStyle : MonoBehaviour {
 		// only when the choice changes, so the preset is written to the face each GUI event. The
 		// loop is bounded by the icon count, which must not exceed the five actions.
 		for (int i = 0; i < eyeTextures.Length; i++) {
-			int eyeStyleIntLoad = eyeStyleInt;
-			if (eyeStyleIntLoad == i) {
+			if (eyeStyleInt == i) {
 				eyeStyleChanger[i]();
 			}
 		}

@@ -35,8 +35,7 @@ public class FaceStyle : MonoBehaviour
 		System.Action[] faceActions = new System.Action[] { FacePresets.Normal, FacePresets.Round, FacePresets.Square, FacePresets.Triangle, FacePresets.Width };
 		for (int i = 0; i < faceTextures.Length; i++)
 		{
-			int num = faceStyleInt;
-			if (num == i)
+			if (faceStyleInt == i)
 			{
 				faceActions[i].Invoke();
 			}

@@ -27,8 +27,7 @@ public class NoseStyle : MonoBehaviour {
 		System.Action[] noseActions={new System.Action(NosePresets.Normal), new System.Action(NosePresets.Upturn), new System.Action(NosePresets.Hawk), new System.Action(NosePresets.Snub), new System.Action(NosePresets.Greek) };
 
 		for(int i=0;i<noseTextures.Length;i++){
-			int noseNum=noseStyleInt;
-			if(noseNum==i) noseActions[i]();
+			if(noseStyleInt==i) noseActions[i]();
 		}
 	}
 }
