@@ -61,11 +61,11 @@ public class EyePresets : MonoBehaviour {
 		eyeRRighter.transform.localPosition = new Vector3(eyeRRighter.transform.localPosition.x, eyeRRighter.transform.localPosition.y, eyeRRightLong);
 		eyeRRighter.transform.localRotation = Quaternion.Euler(0,0,0);
 		//Eyebrow Heights
-		float eyeDownScale = 1.6105f;
+		float eyeDownHeight = 1.6105f;
 		// Only y is set here, so each brow keeps its own x and z.
-		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownScale, eyeLDowner.transform.localPosition.z);
-		float eyeDown1Scale = 1.6105f;
-		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Scale, eyeRDowner.transform.localPosition.z);
+		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownHeight, eyeLDowner.transform.localPosition.z);
+		float eyeDown1Height = 1.6105f;
+		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Height, eyeRDowner.transform.localPosition.z);
 		//Local Scales
 		eyeLLefter.transform.localScale = new Vector3(1,1,1);
 		eyeRRighter.transform.localScale = new Vector3(1,1,1);
@@ -126,10 +126,10 @@ public class EyePresets : MonoBehaviour {
 		eyeRRighter.transform.localPosition = new Vector3(eyeRRighter.transform.localPosition.x, eyeRRighter.transform.localPosition.y, eyeRRightLong);
 		eyeRRighter.transform.localRotation = Quaternion.Euler(0,0,0);
 		//Eyebrow Heights
-		float eyeDownScale = 1.6105f;
-		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownScale, eyeLDowner.transform.localPosition.z);
-		float eyeDown1Scale = 1.6105f;
-		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Scale, eyeRDowner.transform.localPosition.z);
+		float eyeDownHeight = 1.6105f;
+		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownHeight, eyeLDowner.transform.localPosition.z);
+		float eyeDown1Height = 1.6105f;
+		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Height, eyeRDowner.transform.localPosition.z);
 		//Local Scales
 		eyeLLefter.transform.localScale = new Vector3(1,1,1);
 		eyeRRighter.transform.localScale = new Vector3(1,1,1);
@@ -190,10 +190,10 @@ public class EyePresets : MonoBehaviour {
 		eyeRRighter.transform.localPosition = new Vector3(eyeRRighter.transform.localPosition.x, eyeRRighter.transform.localPosition.y, eyeRRightLong);
 		eyeRRighter.transform.localRotation = Quaternion.Euler(0,0,0);
 		//Eyebrow Heights
-		float eyeDownScale = 1.61f;
-		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownScale, eyeLDowner.transform.localPosition.z);
-		float eyeDown1Scale = 1.61f;
-		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Scale, eyeRDowner.transform.localPosition.z);
+		float eyeDownHeight = 1.61f;
+		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownHeight, eyeLDowner.transform.localPosition.z);
+		float eyeDown1Height = 1.61f;
+		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Height, eyeRDowner.transform.localPosition.z);
 		//Local Scales
 		eyeLLefter.transform.localScale = new Vector3(1,1,1);
 		eyeRRighter.transform.localScale = new Vector3(1,1,1);
@@ -255,10 +255,10 @@ public class EyePresets : MonoBehaviour {
 		eyeRRighter.transform.localPosition = new Vector3(eyeRRighter.transform.localPosition.x, eyeRRighter.transform.localPosition.y, eyeRRightLong);
 		eyeRRighter.transform.localRotation = Quaternion.Euler(40,0,0);
 		//Eyebrow Heights
-		float eyeDownScale = 1.6105f;
-		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownScale, eyeLDowner.transform.localPosition.z);
-		float eyeDown1Scale = 1.6105f;
-		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Scale, eyeRDowner.transform.localPosition.z);
+		float eyeDownHeight = 1.6105f;
+		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownHeight, eyeLDowner.transform.localPosition.z);
+		float eyeDown1Height = 1.6105f;
+		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Height, eyeRDowner.transform.localPosition.z);
 		//Local Scales
 		eyeLLefter.transform.localScale = new Vector3(1,1,1);
 		eyeRRighter.transform.localScale = new Vector3(1,1,1);
@@ -319,10 +319,10 @@ public class EyePresets : MonoBehaviour {
 		eyeRRighter.transform.localPosition = new Vector3(eyeRRighter.transform.localPosition.x, eyeRRighter.transform.localPosition.y, eyeRRightLong);
 		eyeRRighter.transform.localRotation = Quaternion.Euler(0,0,0);
 		//Eyebrow Heights
-		float eyeDownScale = 1.614f;
-		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownScale, eyeLDowner.transform.localPosition.z);
-		float eyeDown1Scale = 1.614f;
-		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Scale, eyeRDowner.transform.localPosition.z);
+		float eyeDownHeight = 1.614f;
+		eyeLDowner.transform.localPosition = new Vector3(eyeLDowner.transform.localPosition.x, eyeDownHeight, eyeLDowner.transform.localPosition.z);
+		float eyeDown1Height = 1.614f;
+		eyeRDowner.transform.localPosition = new Vector3(eyeRDowner.transform.localPosition.x, eyeDown1Height, eyeRDowner.transform.localPosition.z);
 		//Local Scales
 		eyeLLefter.transform.localScale = new Vector3(1,0.5f,1);
 		eyeRRighter.transform.localScale = new Vector3(1,0.5f,1);
