@@ -65,9 +65,9 @@ public class HairReplace : MonoBehaviour
 		Transform hair10 =(Transform)Resources.Load("Prefab/hair/female/LYF_hair",typeof(Transform));
 		
 		// The order must match the icon list, so that slot n here is the prefab shown by icon n.
-		Transform[] _texture = new Transform[]{ hair1 ,  hair2 ,  hair3 ,  hair4 ,  hair5 ,  hair6 ,  hair7 ,  hair8 ,  hair9 ,  hair10};
+		Transform[] hairs = new Transform[]{ hair1 ,  hair2 ,  hair3 ,  hair4 ,  hair5 ,  hair6 ,  hair7 ,  hair8 ,  hair9 ,  hair10};
 		
-		ReplaceHair("girl", "/","hair", hairTextures, _texture , buttonWidth );
+		ReplaceHair("girl", "/","hair", hairTextures, hairs , buttonWidth );
 	}
 	
 	public static void BoyHair ( float buttonWidth )
@@ -96,9 +96,9 @@ public class HairReplace : MonoBehaviour
 		Transform hair9 = (Transform)Resources.Load("Prefab/hair/male/SZX_hair",typeof(Transform));
 		Transform hair10 = (Transform)Resources.Load("Prefab/hair/male/hair05",typeof(Transform));
 		
-		Transform[] _texture = new Transform[]{ hair1 ,  hair2 ,  hair3 ,  hair4 ,  hair5 ,  hair6 ,  hair7 ,  hair8 ,  hair9 ,  hair10};
+		Transform[] hairs = new Transform[]{ hair1 ,  hair2 ,  hair3 ,  hair4 ,  hair5 ,  hair6 ,  hair7 ,  hair8 ,  hair9 ,  hair10};
 		
 		
-		ReplaceHair("boy", "/","hair", hairTextures, _texture , buttonWidth );
+		ReplaceHair("boy", "/","hair", hairTextures, hairs , buttonWidth );
 	}
 }
