@@ -22,7 +22,7 @@ public class HeadReplace : MonoBehaviour
 		GameObject eyeflash= GameObject.Find(roleName+"/eyeflash");
 		GameObject teeth= GameObject.Find(roleName+"/teeth");
 		Mesh headmesh = null;
-		Texture maleEyebrow=null;
+		Texture eyebrow=null;
 		GUILayout.BeginHorizontal();
 		for(int i=0;i<textures.Length;i++){
 		  if(GUILayout.Button(textures[i],GUILayout.Width(buttonWidth),GUILayout.Height(buttonWidth))){
@@ -46,12 +46,12 @@ public class HeadReplace : MonoBehaviour
 			// head material, so it stays in step with the chosen head even though the head
 			// material itself is not swapped. FeatureSet rewrites the material from
 			// PlayerSet.eyebrow every frame, so the choice is kept there too.
-			maleEyebrow=heads[i].GetComponent<SkinnedMeshRenderer>().sharedMaterial.GetTexture("_Eyebrow");
-			head.GetComponent<SkinnedMeshRenderer>().sharedMaterial.SetTexture("_Eyebrow", maleEyebrow);
-			PlayerSet.eyebrow=maleEyebrow;
+			eyebrow=heads[i].GetComponent<SkinnedMeshRenderer>().sharedMaterial.GetTexture("_Eyebrow");
+			head.GetComponent<SkinnedMeshRenderer>().sharedMaterial.SetTexture("_Eyebrow", eyebrow);
+			PlayerSet.eyebrow=eyebrow;
 			// Stored as the default so later eyebrow edits can fall back to the chosen head's
 			// eyebrow.
-			PlayerSet.eyebrowDefault=maleEyebrow;
+			PlayerSet.eyebrowDefault=eyebrow;
 			// 实列化一个新的mesh，放入栈中
 			Mesh mOfO=(Mesh)Object.Instantiate(headmesh);
 			// Instantiate appends "(Clone)"; stripping it and appending the index gives names like
