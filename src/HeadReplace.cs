@@ -53,17 +53,17 @@ public class HeadReplace : MonoBehaviour
 			// eyebrow.
 			PlayerSet.eyebrowDefault=eyebrow;
 			// 实列化一个新的mesh，放入栈中
-			Mesh mOfO=(Mesh)Object.Instantiate(headmesh);
+			Mesh headMeshOfOriginal=(Mesh)Object.Instantiate(headmesh);
 			// Instantiate appends "(Clone)"; stripping it and appending the index gives names like
 			// "SQ5" for index 5, so copies of different presets stay distinct.
-			mOfO.name=mOfO.name.Replace("(Clone)",string.Empty)+i;
-			SculpOnMesh.meshOfOriginals.Push(mOfO);
-			head.GetComponent<MeshCollider>().mesh=mOfO;
+			headMeshOfOriginal.name=headMeshOfOriginal.name.Replace("(Clone)",string.Empty)+i;
+			SculpOnMesh.meshOfOriginals.Push(headMeshOfOriginal);
+			head.GetComponent<MeshCollider>().mesh=headMeshOfOriginal;
 			// 头发
-			Mesh hOfO=(Mesh)Object.Instantiate(hairs[i].GetComponent<SkinnedMeshRenderer>().sharedMesh);
-			hOfO.name=hOfO.name.Replace("(Clone)",string.Empty)+i;
-			SculpOnMesh.meshOfOriginals.Push(hOfO);
-			hair.GetComponent<MeshCollider>().mesh=hOfO;
+			Mesh hairMeshOfOriginal=(Mesh)Object.Instantiate(hairs[i].GetComponent<SkinnedMeshRenderer>().sharedMesh);
+			hairMeshOfOriginal.name=hairMeshOfOriginal.name.Replace("(Clone)",string.Empty)+i;
+			SculpOnMesh.meshOfOriginals.Push(hairMeshOfOriginal);
+			hair.GetComponent<MeshCollider>().mesh=hairMeshOfOriginal;
 			// Records which preset is active so sculpting can tell which head the stacked meshes
 			// belong to.
 			SculpOnMesh.headIndex=i;
