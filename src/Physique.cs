@@ -33,9 +33,8 @@ public class Physique : MonoBehaviour {
 	public virtual void Start() {
 		viewCamera = GameObject.Find("viewCamera");
 		viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;
-		float z = 7.5f;
 		Vector3 cameraPosition1 = viewCamera.transform.position;
-		cameraPosition1.z = z;
+		cameraPosition1.z = 7.5f;
 		viewCamera.transform.position = cameraPosition1;
 	
 		viewCameraTarget = GameObject.Find("viewCameraTarget");
