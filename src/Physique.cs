@@ -33,9 +33,9 @@ public class Physique : MonoBehaviour {
 	public virtual void Start() {
 		viewCamera = GameObject.Find("viewCamera");
 		viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;
-		Vector3 cameraPosition1 = viewCamera.transform.position;
-		cameraPosition1.z = 7.5f;
-		viewCamera.transform.position = cameraPosition1;
+		Vector3 cameraPosition = viewCamera.transform.position;
+		cameraPosition.z = 7.5f;
+		viewCamera.transform.position = cameraPosition;
 	
 		viewCameraTarget = GameObject.Find("viewCameraTarget");
 		viewCameraTarget.transform.position = ((CharacterController)GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController))).center;
