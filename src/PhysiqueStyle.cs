@@ -81,8 +81,7 @@ public class PhysiqueStyle
 		// cell 0 ("none") applies Normal.
 		for (int i = 0; i < roleTextures.Length; ++i)
 		{
-			int val=physicStyleInt;
-			if (val == i)
+			if (physicStyleInt == i)
 				method[i]();
 		}
 	}
