@@ -55,10 +55,10 @@ public class PhysiqueStyle
 	{
 		// All icons go in one row, because the column count equals the icon count.
 		physicStyleInt=GUILayout.SelectionGrid(physicStyleInt,roleTextures,roleTextures.Length);
-		System.Action[] method=null;
+		System.Action[] physiqueActions=null;
 		// Any role name other than "boy" gets the girl presets.
 		if(PlayerSet.loadRoleName=="boy")
-			method=new System.Action[]{
+			physiqueActions=new System.Action[]{
 				PhysiquePresets.Normal,
 				PhysiquePresets.LongWaist,
 				PhysiquePresets.LongLeg,
@@ -68,7 +68,7 @@ public class PhysiqueStyle
 				PhysiquePresets.CartoonFat
 			};
 		else
-			method=new System.Action[]{
+			physiqueActions=new System.Action[]{
 				PhysiquePresets.Normal,
 					PhysiquePresets.LongWaistOfGirl,
 					PhysiquePresets.LongLegOfGirl,
@@ -77,12 +77,12 @@ public class PhysiqueStyle
 					PhysiquePresets.CartoonThinOfGirl,
 					PhysiquePresets.CartoonFatOfGirl
 			};
-		// method must keep the same order and length as roleTextures. Cell i applies method[i], so
-		// cell 0 ("none") applies Normal.
+		// physiqueActions must keep the same order and length as roleTextures. Cell i applies
+		// physiqueActions[i], so cell 0 ("none") applies Normal.
 		for (int i = 0; i < roleTextures.Length; ++i)
 		{
 			if (physicStyleInt == i)
-				method[i]();
+				physiqueActions[i]();
 		}
 	}
 }
