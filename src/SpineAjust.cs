@@ -24,8 +24,8 @@ public class SpineAjust : MonoBehaviour
 		if (name == "boy") {
 			animation.AddClip (Resources.Load ("Animations/Physique/ofMale/boyPoserSA") as AnimationClip, "boyPoserSA");
 			animation.AddClip (Resources.Load ("Animations/Physique/ofMale/boyPoserSB") as AnimationClip, "boyPoserSB");
-			spineArch = animation ["boyPoserSA"] as AnimationState;
-			stoop = animation ["boyPoserSB"] as AnimationState;
+			spineArch = animation ["boyPoserSA"];
+			stoop = animation ["boyPoserSB"];
 
 			if (spineArch) {
 				// Layer 2 places these additive poses above the base animation. Weight 0 keeps
@@ -47,8 +47,8 @@ public class SpineAjust : MonoBehaviour
 		if (name == "girl") {
 			animation.AddClip (Resources.Load ("Animations/Physique/ofFemale/girlPoserSA") as AnimationClip, "girlPoserSA");
 			animation.AddClip (Resources.Load ("Animations/Physique/ofFemale/girlPoserSB") as AnimationClip, "girlPoserSB");
-			spineArchOfGirl = animation ["girlPoserSA"] as AnimationState;
-			stoopOfGirl = animation ["girlPoserSB"] as AnimationState;
+			spineArchOfGirl = animation ["girlPoserSA"];
+			stoopOfGirl = animation ["girlPoserSB"];
 
 			if (spineArchOfGirl) {
 				spineArchOfGirl.layer = 2;
