@@ -331,9 +331,9 @@ public class PhysiqueAjust : MonoBehaviour {
 		// scale. Example: rest 0.1, waistLength 0.05 and waistline 0.5 give 0.3. waistline's
 		// minimum of 0.5 keeps the divisor nonzero.
 		float upLift = (centerSpine1DefaultPosition.y + waistLength) / waistline;
-		Vector3 pelvisPosition = centerSpine1.transform.localPosition;
-		pelvisPosition.y = upLift;
-        centerSpine1.transform.localPosition = pelvisPosition;
+		Vector3 centerSpine1Position = centerSpine1.transform.localPosition;
+		centerSpine1Position.y = upLift;
+        centerSpine1.transform.localPosition = centerSpine1Position;
     }
 
     public virtual void HipScale() {
