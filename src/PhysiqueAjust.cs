@@ -440,7 +440,7 @@ public class PhysiqueAjust : MonoBehaviour {
 			downlegs[i].transform.localScale = new Vector3(legline, 1, legline);
 
 			feet[i].transform.localScale = new Vector3(footSize, footSize, footSize);
-            Vector3 vec3;
+            Vector3 averageToOrigin;
 
             // Knee height grows by the same factor as the arms do. Example: rest y -0.4 with a
             // bias of 0.1 gives -0.44.
@@ -451,11 +451,11 @@ public class PhysiqueAjust : MonoBehaviour {
 
             // Both knees' captured offsets are averaged, so the resulting root height is the same
             // on either pass of the loop.
-            vec3 = (footsToOrigin[0] + footsToOrigin[1]) / 2;
+            averageToOrigin = (footsToOrigin[0] + footsToOrigin[1]) / 2;
 
             // Raises the skeleton root by the added leg length so the feet stay on the ground. At
             // a bias of 0, the root returns to its rest height.
-            float skeletonyOffset = skeletonDefaultPosition.y + legLengthBias - (vec3.y * legLengthBias);
+            float skeletonyOffset = skeletonDefaultPosition.y + legLengthBias - (averageToOrigin.y * legLengthBias);
             Vector3 skeletonPosition1 = skeleton.transform.localPosition;
             skeletonPosition1.y = skeletonyOffset;
             skeleton.transform.localPosition = skeletonPosition1;
