@@ -11,7 +11,7 @@ public class AttireColor : MonoBehaviour {
 	/// Always returns null. paintColorSelect restarts at -1 on each call, so a swatch acts only on
 	/// the pass where it is clicked.
 	/// </summary>
-	public static object ai(string focusedAttireName){
+	public static object DrawAttireColors(string focusedAttireName){
 	
 	int paintColorSelect=-1;
 	

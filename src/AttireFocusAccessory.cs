@@ -68,7 +68,7 @@ public class AttireFocusAccessory : MonoBehaviour {
 			
 			GUILayout.Space(20);
 			if (RoleAttire.showThumbnail)
-				AttireColor.ai(focusedAttireName);
+				AttireColor.DrawAttireColors(focusedAttireName);
 			GUILayout.EndArea();
 		}	
 	}

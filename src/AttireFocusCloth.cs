@@ -65,7 +65,7 @@ public class AttireFocusCloth : MonoBehaviour {
 		
 			GUILayout.Space(10);
 			if (RoleAttire.showThumbnail)
-				AttireColor.ai(focusedAttireName);
+				AttireColor.DrawAttireColors(focusedAttireName);
 			GUILayout.EndArea();
 		}	
 	}
