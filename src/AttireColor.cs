@@ -32,15 +32,15 @@ public class AttireColor : MonoBehaviour {
 
 	// Holds one colour per swatch in load order. The last icon has no entry and adds PickColor
 	// instead, so this array must stay one entry shorter than the icons.
-	Color[] BuiltinSkins = new Color[]{new Color(1.0f,1.0f,1.0f,1.0f),new Color(0.506f,0.506f,0.506f,1.0f),new Color(1.0f,0.0f,0.0f,1.0f),new Color(1.0f,1.0f,0.0f,1.0f),new Color(0.0f,0.682f,0.937f,1.0f)};
+	Color[] colors = new Color[]{new Color(1.0f,1.0f,1.0f,1.0f),new Color(0.506f,0.506f,0.506f,1.0f),new Color(1.0f,0.0f,0.0f,1.0f),new Color(1.0f,1.0f,0.0f,1.0f),new Color(0.0f,0.682f,0.937f,1.0f)};
 	
-	for(int buts=0;buts<attireColorTextures.Length;buts++){
+	for(int i=0;i<attireColorTextures.Length;i++){
 			GameObject tryAttire=GameObject.Find(focusedAttireName);
 			if(!tryAttire) return null;
 			int paintSelect=paintColorSelect;
-			if(paintSelect==buts){
-				if(buts<attireColorTextures.Length-1){
-					tryAttire.renderer.material.color=BuiltinSkins[buts];
+			if(paintSelect==i){
+				if(i<attireColorTextures.Length-1){
+					tryAttire.renderer.material.color=colors[i];
 				}else{
 					// The check stops repeated clicks from stacking several PickColor components.
 					if(!tryAttire.GetComponent("PickColor")) tryAttire.AddComponent ("PickColor");
