@@ -37,8 +37,7 @@ public class AttireColor : MonoBehaviour {
 	for(int i=0;i<attireColorTextures.Length;i++){
 			GameObject tryAttire=GameObject.Find(focusedAttireName);
 			if(!tryAttire) return null;
-			int paintSelect=paintColorSelect;
-			if(paintSelect==i){
+			if(paintColorSelect==i){
 				if(i<attireColorTextures.Length-1){
 					tryAttire.renderer.material.color=colors[i];
 				}else{
