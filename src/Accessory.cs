@@ -28,9 +28,8 @@ public class Accessory : MonoBehaviour {
 		// Starts from the stored head-view position and pushes z out to 7.5 so the whole body fits
 		// in view.
 		viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;		
-		float p = 7.5f;
 		Vector3 r = viewCamera.transform.position;
-		r.z = p;
+		r.z = 7.5f;
 		viewCamera.transform.position = r;
 		
 		viewCameraTarget = GameObject.Find("viewCameraTarget");
