@@ -28,9 +28,9 @@ public class Accessory : MonoBehaviour {
 		// Starts from the stored head-view position and pushes z out to 7.5 so the whole body fits
 		// in view.
 		viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;		
-		Vector3 r = viewCamera.transform.position;
-		r.z = 7.5f;
-		viewCamera.transform.position = r;
+		Vector3 cameraPosition = viewCamera.transform.position;
+		cameraPosition.z = 7.5f;
+		viewCamera.transform.position = cameraPosition;
 		
 		viewCameraTarget = GameObject.Find("viewCameraTarget");
 		viewCameraTarget.transform.position = (GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController)) as CharacterController).center;
@@ -102,15 +102,15 @@ public class Accessory : MonoBehaviour {
 					if(PlayerSet.loadRoleName == "boy") {
 						AttireReplace.BoyShoes();
 					} else {
-						GameObject a = GameObject.Find( PlayerSet.loadRoleName );
+						GameObject role = GameObject.Find( PlayerSet.loadRoleName );
 						
 						// These components are added once only, the first time the shoe tab is
 						// drawn for this character.
-						if(!a.GetComponent("ShoeState"))
-							a.AddComponent("ShoeState");
+						if(!role.GetComponent("ShoeState"))
+							role.AddComponent("ShoeState");
 						
-						if(!a.GetComponent("RightFootAdjust"))
-							a.AddComponent("RightFootAdjust");
+						if(!role.GetComponent("RightFootAdjust"))
+							role.AddComponent("RightFootAdjust");
 						
 						AttireReplace.GirlShoes();
 					}
