@@ -196,12 +196,12 @@ public class Dressing : MonoBehaviour
 			}
 			//结束组
 			GUI.EndGroup();
-			touchArea = new Rect(0,MyGUI.guiGroupHeight*MyGUI.scaleRateHeight,(float)Screen.width,(MyGUI.screenHeight-MyGUI.guiGroupHeight-MyGUI.mainMenuBarHeight)*MyGUI.scaleRateHeight);
+			touchArea = new Rect(0,MyGUI.guiGroupHeight*MyGUI.scaleRateHeight,Screen.width,(MyGUI.screenHeight-MyGUI.guiGroupHeight-MyGUI.mainMenuBarHeight)*MyGUI.scaleRateHeight);
 		}
 		else
 		{
 			viewCamera.camera.rect = new Rect(0,0,1,1);
-			touchArea = new Rect(0,0,(float)Screen.width,(float)Screen.height);
+			touchArea = new Rect(0,0,Screen.width,Screen.height);
 			// With the menu hidden, the toggles keep the same spot by subtracting 232 straight
 			// from the screen height, because there is no GUI group to place them against.
 			if(toolbarInt==3) ShowHideGarment((int)MyGUI.screenWidth,(int)(MyGUI.screenHeight-232));
