@@ -96,9 +96,8 @@ public class AttireViewIsolate : MonoBehaviour
 		MyGUI.AppearanceGUIset();
 		MyGUI.ScaleGUI( (int)MyGUI.screenWidth, (int)MyGUI.screenHeight );
 		
-		var alpha1 = 0.5f;
 		var guiAlpha1 = GUI.color;
-		guiAlpha1.a = alpha1;
+		guiAlpha1.a = 0.5f;
 		GUI.color = guiAlpha1;
 		
 		if( GUI.Button( new Rect( 20, 20, returnNormal.width, returnNormal.height ), string.Empty, returnStyle ) )
@@ -124,9 +123,8 @@ public class AttireViewIsolate : MonoBehaviour
 		}
 		
 		// Restores full opacity so the hint box is drawn unfaded.
-		var alpha2 = 1;
 		var guiAlpha2 = GUI.color;
-		guiAlpha2.a = alpha2;
+		guiAlpha2.a = 1;
 		GUI.color = guiAlpha2;
 		
 		string hintText = "看相似网店物品→";
