@@ -71,9 +71,9 @@ public class AttireViewIsolate : MonoBehaviour
 		
 		if (!Exit.showAlertWin && Input.touchCount > 0)
 		{
-			Ray worldPoint = attireCamera.camera.ScreenPointToRay(Input.GetTouch(0).position);
+			Ray touchRay = attireCamera.camera.ScreenPointToRay(Input.GetTouch(0).position);
 			RaycastHit hit = new RaycastHit();
-			if (Physics.Raycast(worldPoint , out hit))
+			if (Physics.Raycast(touchRay , out hit))
 			{
 				// Only the Began phase toggles, so a held touch flips rotation once rather than
 				// every frame.
