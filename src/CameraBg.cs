@@ -52,7 +52,7 @@ public class CameraBg : MonoBehaviour
 	{
 		// Height over width, e.g. 1280x720 gives 0.5625, so the quad's height is scaled to match
 		// the screen.
-		aspectRatio = (float)MyGUI.screenHeight / (float)MyGUI.screenWidth;
+		aspectRatio = MyGUI.screenHeight / MyGUI.screenWidth;
 		backgroundPlane.transform.localScale = new Vector3(1, aspectRatio, 1);
 	}
 }

@@ -116,12 +116,12 @@ public class Deportment : MonoBehaviour
 			// The touch rect is in real screen pixels, so design heights are scaled by
 			// scaleRateHeight; y starts at the group height because touch y counts up from the
 			// bottom.
-			touchArea = new Rect(0,MyGUI.guiGroupHeight*MyGUI.scaleRateHeight,(float)Screen.width,(MyGUI.screenHeight-MyGUI.guiGroupHeight-MyGUI.mainMenuBarHeight)*MyGUI.scaleRateHeight);
+			touchArea = new Rect(0,MyGUI.guiGroupHeight*MyGUI.scaleRateHeight,Screen.width,(MyGUI.screenHeight-MyGUI.guiGroupHeight-MyGUI.mainMenuBarHeight)*MyGUI.scaleRateHeight);
 		}
 		else
 		{
 			viewCamera.camera.rect = new Rect(0,0,1,1);
-			touchArea = new Rect(0,0,(float)Screen.width,(float)Screen.height);
+			touchArea = new Rect(0,0,Screen.width,Screen.height);
 		}
 	}
 }

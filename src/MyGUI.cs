@@ -19,8 +19,8 @@ public class MyGUI {
 	/// Ratios against a 720x1280 portrait design. They are computed once, so a later change in
 	/// screen size is not reflected.
 	/// </summary>
-	public static float scaleRateWidth = (float)Screen.width / screenWidth;
-	public static float scaleRateHeight = (float)Screen.height / screenHeight;
+	public static float scaleRateWidth = Screen.width / screenWidth;
+	public static float scaleRateHeight = Screen.height / screenHeight;
 	public static void AppearanceGUIset(){
 		appearanceGUI.normal.background = (Texture2D)Resources.Load("GUIimages/guiSkin/common/appearanceBg");
 		appearanceGUI.border = new RectOffset(20, 20, 100, 20);
