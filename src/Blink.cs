@@ -13,7 +13,7 @@ public class Blink : MonoBehaviour
 		// blink on and off.
 		animation.AddClip(Resources.Load("Animations/behaviours/common/blink") as AnimationClip,"blink");
 		animation["blink"].wrapMode = WrapMode.Loop;
-		blink = animation["blink"] as AnimationState;
+		blink = animation["blink"];
 		if (blink) 
 		{
 			// The layer is the default clip's length truncated to an int, so a 2.7 s clip puts

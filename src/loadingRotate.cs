@@ -27,7 +27,7 @@ public class loadingRotate : MonoBehaviour
 		//create the focus behaviour for his camera
 		viewCamera.AddComponent ("ViewFocus");
 
-		box = GameObject.Find ("Cube") as GameObject;
+		box = GameObject.Find ("Cube");
 		ViewFocus.target = box.transform;
 	}
 	
