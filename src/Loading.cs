@@ -27,7 +27,7 @@ public class Loading : MonoBehaviour
       oneFinger = (Texture2D)Resources.Load("GUIimages/icons/common/oneFinger");
       twoFinger = (Texture2D)Resources.Load("GUIimages/icons/common/twoFinger");
       // Hint column starts at a third of the screen width, for example 1020 / 3.06 = 333 pixels.
-      px = UnityScript.Lang.UnityBuiltins.parseFloat(MyGUI.screenWidth)/3.06f;
+      px = MyGUI.screenWidth/3.06f;
       async = Application.LoadLevelAsync("selectRole");  
 
 
@@ -42,11 +42,11 @@ public class Loading : MonoBehaviour
 		// Both labels use the size measured from help01, so help02 must fit in the same box.
 		helpSize = GUI.skin.GetStyle("Label").CalcSize(new GUIContent(help01));
 		GUI.DrawTexture(new Rect(px,
-				UnityScript.Lang.UnityBuiltins.parseFloat(MyGUI.screenHeight)/6.4f,
+				MyGUI.screenHeight/6.4f,
 				oneFinger.width,
 				oneFinger.height), oneFinger);
 		GUI.Label(new Rect(px,
-		UnityScript.Lang.UnityBuiltins.parseFloat(MyGUI.screenHeight)/3.79f,
+		MyGUI.screenHeight/3.79f,
 		helpSize.x,helpSize.y),help01);
 
 		if (async!=null&&!async.isDone)
@@ -63,11 +63,11 @@ public class Loading : MonoBehaviour
 	      	message);
 		}
         GUI.DrawTexture(new Rect(px,
-        		MyGUI.screenHeight-UnityScript.Lang.UnityBuiltins.parseFloat(MyGUI.screenHeight)/3.42f,
+        		MyGUI.screenHeight-MyGUI.screenHeight/3.42f,
         		twoFinger.width,
 				twoFinger.height), twoFinger);
         GUI.Label(new Rect(px,
-                MyGUI.screenHeight-UnityScript.Lang.UnityBuiltins.parseFloat(MyGUI.screenHeight)/5.42f,
+                MyGUI.screenHeight-MyGUI.screenHeight/5.42f,
                 helpSize.x,helpSize.y),
                 help02);        		
 	}
