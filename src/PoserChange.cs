@@ -12,17 +12,17 @@ public class PoserChange : MonoBehaviour {
 	/// from OnGUI.
 	/// </summary>
 	public static void ReplacePoser(string roleName, Texture[] textures, AnimationClip[] posers, AnimationClip[] posersSA, AnimationClip[] posersSB){
-		GameObject handCamera = GameObject.Find("viewCamera");
+		GameObject viewCamera = GameObject.Find("viewCamera");
 		// Starts from the stored head-view position, then forces z to 7.5 and keeps its x and y.
-		handCamera.transform.position = PlayerSet.viewHeadCameraPosition;
-		Vector3 handCameraPosition = handCamera.transform.position;
-		handCameraPosition.z = 7.5f;
-		handCamera.transform.position = handCameraPosition;
-		GameObject handCameraTarget = GameObject.Find("viewCameraTarget");
+		viewCamera.transform.position = PlayerSet.viewHeadCameraPosition;
+		Vector3 cameraPosition = viewCamera.transform.position;
+		cameraPosition.z = 7.5f;
+		viewCamera.transform.position = cameraPosition;
+		GameObject viewCameraTarget = GameObject.Find("viewCameraTarget");
 // Aims the view target at the controller's center of the role named in PlayerSet.loadRoleName,
 // which may differ from roleName. The center is in the controller's local space but is used here
 // as a world position.
-handCameraTarget.transform.position = ((CharacterController)GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController))).center;
+viewCameraTarget.transform.position = ((CharacterController)GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController))).center;
 		// Starts at -1 so that no icon shows as selected. Since it is a local, every call begins
 		// unselected, and a pick only has effect on the frame of the click.
 		var selGridInt1 = -1;
