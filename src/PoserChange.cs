@@ -25,15 +25,14 @@ public class PoserChange : MonoBehaviour {
 viewCameraTarget.transform.position = ((CharacterController)GameObject.Find(PlayerSet.loadRoleName).GetComponent(typeof(CharacterController))).center;
 		// Starts at -1 so that no icon shows as selected. Since it is a local, every call begins
 		// unselected, and a pick only has effect on the frame of the click.
-		var selGridInt1 = -1;
+		var selGridInt = -1;
 		GameObject role;
 		role = GameObject.Find(roleName);
 		
-		selGridInt1= GUILayout.SelectionGrid (selGridInt1, textures, textures.Length);
+		selGridInt= GUILayout.SelectionGrid (selGridInt, textures, textures.Length);
 		// At most one index can match the selection, so this loop applies one pose or none.
 		for(var i=0; i<textures.Length; i ++){
-			var j = selGridInt1;
-			if(j == i){
+			if(selGridInt == i){
 				// The clip's own name is its key in the Animation component, so the play call and
 				// the state lookups below must use that same name.
 				role.animation.AddClip(posers[i], posers[i].name);
