@@ -246,11 +246,11 @@ public class Setting : MonoBehaviour
                     GUI.enabled = true;
                     break;
                 case 3:
-                    // Content width and height of the scroll view; viewH is used as width,
-                    // matching the clamp in Update.
-                    var viewH = (scrollAreaHeight-15) * scrollButtonNum + 5 * (scrollButtonNum-1);
-                    var viewW = scrollAreaHeight - 15;
-                    scrollPosition = GUI.BeginScrollView(new Rect(0, 0, MyGUI.screenWidth - MyGUI.iconsAreaMargin * 2, scrollAreaHeight), scrollPosition, new Rect(0, 0, viewH, viewW-5));
+                    // Content width and height of the scroll view; the width matches the clamp
+                    // in Update.
+                    var viewWidth = (scrollAreaHeight-15) * scrollButtonNum + 5 * (scrollButtonNum-1);
+                    var viewHeight = scrollAreaHeight - 15;
+                    scrollPosition = GUI.BeginScrollView(new Rect(0, 0, MyGUI.screenWidth - MyGUI.iconsAreaMargin * 2, scrollAreaHeight), scrollPosition, new Rect(0, 0, viewWidth, viewHeight-5));
                     BackgroundSetting();
                     GUI.EndScrollView();
                     break;
