@@ -124,7 +124,7 @@ public class FeatureSet : MonoBehaviour
 	/// </summary>
 	public static void SetEyebrow ( float buttonWidth )
 	{
-		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("GUIimages/icons/common/none"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("GUIimages/icons/common/none"),
 																  Resources.Load("ReplaceIcons/appearance/eyebrow/eyebrow01"),
 																  Resources.Load("ReplaceIcons/appearance/eyebrow/eyebrow02"),
 																  Resources.Load("ReplaceIcons/appearance/eyebrow/eyebrow03"),
@@ -144,7 +144,7 @@ public class FeatureSet : MonoBehaviour
 		
 		// Slot 0 pairs the "none" icon with PlayerSet.eyebrowDefault rather than with null.
 		// Picking "none" therefore restores the default eyebrow instead of removing it.
-		Texture[] textures2 = (Texture[])(new UnityScript.Lang.Array{PlayerSet.eyebrowDefault,
+		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{PlayerSet.eyebrowDefault,
 																   Resources.Load("Appearance/eyebrow/eyebrow01"),
 																   Resources.Load("Appearance/eyebrow/eyebrow02"),
 																   Resources.Load("Appearance/eyebrow/eyebrow03"),
@@ -164,14 +164,14 @@ public class FeatureSet : MonoBehaviour
 		
 		// The scroll view sizes itself from this count, so it must equal the number of buttons
 		// drawn.
-		Appearance.scrollButtonNum = textures.Length;//set button for scrollView area
+		Appearance.scrollButtonNum = icons.Length;//set button for scrollView area
 		
 		GUILayout.BeginHorizontal();
-		for(int i=0;i<textures.Length;++i) //replace icons
+		for(int i=0;i<icons.Length;++i) //replace icons
 		{
-			if(GUILayout.Button(textures[i], GUILayout.Width(buttonWidth), GUILayout.Height(buttonWidth)))
+			if(GUILayout.Button(icons[i], GUILayout.Width(buttonWidth), GUILayout.Height(buttonWidth)))
 			{
-				PlayerSet.eyebrow = textures2[i];
+				PlayerSet.eyebrow = textures[i];
 			}
 		}
 		GUILayout.EndHorizontal();
@@ -179,7 +179,7 @@ public class FeatureSet : MonoBehaviour
 	
 	public static void SetEyeflash () 
 	{
-		Texture[] _texture = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/eyeflash/eyeflash01"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/eyeflash/eyeflash01"),
 																  Resources.Load("ReplaceIcons/appearance/eyeflash/eyeflash02"),
 																  Resources.Load("ReplaceIcons/appearance/eyeflash/eyeflash03"),
 																  Resources.Load("ReplaceIcons/appearance/eyeflash/eyeflash04"),
@@ -187,7 +187,7 @@ public class FeatureSet : MonoBehaviour
 		
 		// The grid returns the previous index when nothing is clicked. The index is static, so the
 		// highlight stays the same across frames and across characters.
-		eyeflashIndex = GUILayout.SelectionGrid(eyeflashIndex, _texture, _texture.Length);
+		eyeflashIndex = GUILayout.SelectionGrid(eyeflashIndex, icons, icons.Length);
 		
 		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("Appearance/eyeflash/eyeflash01"),
 																  Resources.Load("Appearance/eyeflash/eyeflash02"),
@@ -196,7 +196,7 @@ public class FeatureSet : MonoBehaviour
 																  Resources.Load("Appearance/eyeflash/eyeflash05")}).ToBuiltin(typeof(Texture2D));
 		// The loop runs over the icon count but indexes textures, so both arrays need at least as
 		// many entries as there are icons.
-		for(int i=0; i<_texture.Length; i++)
+		for(int i=0; i<icons.Length; i++)
 		{
 			if(eyeflashIndex == i)
 			{
@@ -207,20 +207,20 @@ public class FeatureSet : MonoBehaviour
 	
 	public static void SetPupil () 
 	{
-		Texture[] _texture = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/pupil/pupil01"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/pupil/pupil01"),
 																  Resources.Load("ReplaceIcons/appearance/pupil/pupil02"),
 																  Resources.Load("ReplaceIcons/appearance/pupil/pupil03"),
 																  Resources.Load("ReplaceIcons/appearance/pupil/pupil04"),
 																  Resources.Load("ReplaceIcons/appearance/pupil/pupil05")}).ToBuiltin(typeof(Texture2D));
 		
-		pupilIndex = GUILayout.SelectionGrid(pupilIndex, _texture, _texture.Length);
+		pupilIndex = GUILayout.SelectionGrid(pupilIndex, icons, icons.Length);
 		
 		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("Appearance/pupil/pupil01"),
 																  Resources.Load("Appearance/pupil/pupil02"),
 																  Resources.Load("Appearance/pupil/pupil03"),
 																  Resources.Load("Appearance/pupil/pupil04"),
 																  Resources.Load("Appearance/pupil/pupil05")}).ToBuiltin(typeof(Texture2D));
-		for (int i=0; i<_texture.Length; i++)
+		for (int i=0; i<icons.Length; i++)
 		{
 			if(pupilIndex == i)
 			{
@@ -231,20 +231,20 @@ public class FeatureSet : MonoBehaviour
 	
 	public static void SetMouth()
 	{
-		Texture[] _texture = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/mouth/mouthColor01"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/mouth/mouthColor01"),
 																  Resources.Load("ReplaceIcons/appearance/mouth/mouthColor02"),
 																  Resources.Load("ReplaceIcons/appearance/mouth/mouthColor03"),
 																  Resources.Load("ReplaceIcons/appearance/mouth/mouthColor04"),
 																  Resources.Load("ReplaceIcons/appearance/mouth/mouthColor05")}).ToBuiltin(typeof(Texture2D));
 		
-		mouthIndex = GUILayout.SelectionGrid(mouthIndex, _texture, _texture.Length);
+		mouthIndex = GUILayout.SelectionGrid(mouthIndex, icons, icons.Length);
 		
 		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("Appearance/mouth/mouth01"),
 																  Resources.Load("Appearance/mouth/mouth02"),
 																  Resources.Load("Appearance/mouth/mouth03"),
 																  Resources.Load("Appearance/mouth/mouth04"),
 																  Resources.Load("Appearance/mouth/mouth05")}).ToBuiltin(typeof(Texture2D));
-		for (int i=0; i<_texture.Length; i++)
+		for (int i=0; i<icons.Length; i++)
 		{
 			if(mouthIndex == i)
 			{
@@ -255,7 +255,7 @@ public class FeatureSet : MonoBehaviour
 	
 	public static void SetMustache ()
 	{
-		Texture[] _texture = (Texture[])(new UnityScript.Lang.Array{Resources.Load("GUIimages/icons/common/none"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("GUIimages/icons/common/none"),
 																  Resources.Load("ReplaceIcons/appearance/mustache/mustache02"),
 																  Resources.Load("ReplaceIcons/appearance/mustache/mustache03"),
 																  Resources.Load("ReplaceIcons/appearance/mustache/mustache04"),
@@ -263,14 +263,14 @@ public class FeatureSet : MonoBehaviour
 		
 		// Index 0 shows the "none" icon but still assigns mustache01, so choosing it does not
 		// clear the mustache.
-		mustacheIndex = GUILayout.SelectionGrid(mustacheIndex, _texture, _texture.Length);
+		mustacheIndex = GUILayout.SelectionGrid(mustacheIndex, icons, icons.Length);
 		
 		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("Appearance/mustache/mustache01"),
 																  Resources.Load("Appearance/mustache/mustache02"),
 																  Resources.Load("Appearance/mustache/mustache03"),
 																  Resources.Load("Appearance/mustache/mustache04"),
 																  Resources.Load("Appearance/mustache/mustache05")}).ToBuiltin(typeof(Texture2D));
-		for (int i=0; i< _texture.Length; i++)
+		for (int i=0; i< icons.Length; i++)
 		{
 			if(mustacheIndex == i)
 			{
@@ -281,20 +281,20 @@ public class FeatureSet : MonoBehaviour
 	
 	public static void SetTattoo ()
 	{
-		Texture[] _texture = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/tattoo/tattoo01"),
+		Texture[] icons = (Texture[])(new UnityScript.Lang.Array{Resources.Load("ReplaceIcons/appearance/tattoo/tattoo01"),
 																  Resources.Load("ReplaceIcons/appearance/tattoo/tattoo02"),
 																  Resources.Load("ReplaceIcons/appearance/tattoo/tattoo03"),
 																  Resources.Load("ReplaceIcons/appearance/tattoo/tattoo04"),
 																  Resources.Load("ReplaceIcons/appearance/tattoo/tattoo05")}).ToBuiltin(typeof(Texture2D));
 		
-		tattooIndex = GUILayout.SelectionGrid(tattooIndex, _texture, _texture.Length);
+		tattooIndex = GUILayout.SelectionGrid(tattooIndex, icons, icons.Length);
 		
 		Texture[] textures = (Texture[])(new UnityScript.Lang.Array{Resources.Load("Appearance/tattoo/tattoo01"),
 																  Resources.Load("Appearance/tattoo/tattoo02"),
 																  Resources.Load("Appearance/tattoo/tattoo03"),
 																  Resources.Load("Appearance/tattoo/tattoo04"),
 																  Resources.Load("Appearance/tattoo/tattoo05")}).ToBuiltin(typeof(Texture2D));
-		for (int i=0; i < _texture.Length; i++)
+		for (int i=0; i < icons.Length; i++)
 		{
 			if(tattooIndex == i)
 			{
