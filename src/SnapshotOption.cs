@@ -38,10 +38,10 @@ public class SnapshotOption {
 	public static Texture2D snapshotOptionBg=Resources.Load ("GUIimages/guiSkin/common/snapshotOptionBg") as Texture2D;
 	
 	/// <summary>
-	/// The go back button hover.
+	/// The snapshot buttons hover.
 	/// </summary>
 	[System.NonSerialized]
-	public static Texture2D goBackButtonHover=Resources.Load ("GUIimages/guiSkin/common/exitButtonHover") as Texture2D;
+	public static Texture2D snapshotButtonHover=Resources.Load ("GUIimages/guiSkin/common/exitButtonHover") as Texture2D;
 
 	/// <summary>
 	/// Snapshot window style.
@@ -61,10 +61,10 @@ public class SnapshotOption {
 		snapshotAlertWinButtonStyle.normal.textColor = Color.white;
 		
 		snapshotAlertWinButtonStyle.hover.textColor = Color.white;
-		snapshotAlertWinButtonStyle.hover.background = goBackButtonHover;
+		snapshotAlertWinButtonStyle.hover.background = snapshotButtonHover;
 		
-		snapshotAlertWinButtonStyle.onNormal.background = goBackButtonHover;
-		snapshotAlertWinButtonStyle.onHover.background = goBackButtonHover;
+		snapshotAlertWinButtonStyle.onNormal.background = snapshotButtonHover;
+		snapshotAlertWinButtonStyle.onHover.background = snapshotButtonHover;
 
 		snapshotAlertWinButtonStyle.alignment = TextAnchor.MiddleCenter;
 	}
