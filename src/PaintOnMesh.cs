@@ -143,7 +143,7 @@ public class PaintOnMesh : MonoBehaviour
 					textureOfOriginal.name = hit.transform.gameObject.name;
 					textureOfOriginals.Push(textureOfOriginal);
 					// clone a texture from scread then assign to paintTexture.mainTexture
-					tex = (Texture2D)(Texture)Instantiate (r.material.mainTexture);
+					tex = (Texture2D)Instantiate (r.material.mainTexture);
 					tex.name = "textureToPaint";
 					r.material.mainTexture = tex;
 				}
@@ -297,7 +297,7 @@ public class PaintOnMesh : MonoBehaviour
 		// The named object must exist and carry a SkinnedMeshRenderer, or the calls below fail.
 		myGameObj = GameObject.Find (objectName);
            
-		if (!(MeshCollider)myGameObj.GetComponent(typeof(MeshCollider)))
+		if (!myGameObj.GetComponent(typeof(MeshCollider)))
 			myGameObj.AddComponent (typeof(MeshCollider));
 		Mesh mesh = null;
 		// The collider takes the renderer's shared mesh, not the skinned, posed shape.
