@@ -196,7 +196,7 @@ public class SculpOnMesh : MonoBehaviour
 	        	
 	        	//如果射线拾取到的物体没有meshfilter(要修改mesh,必须要有meshfilter组件)
 	        	if (ViewRole.isSculp)
-				if(!((MeshFilter)mouseHit.collider.GetComponent(typeof(MeshFilter))))
+				if(!mouseHit.collider.GetComponent(typeof(MeshFilter)))
 				{
 					//没有就添加自定义的meshfilter组件
 					mouseHit.collider.transform.gameObject.AddComponent(typeof(MeshFilter));
