@@ -13,7 +13,7 @@ targetMesh = ((SkinnedMeshRenderer)((Transform)Resources.Load("Prefab/head/male/
 	public void Update(){ 
 	if (openTest)
 	{
-		var mesh = ((MeshFilter)GameObject.Find("head").GetComponent(typeof(MeshFilter))).mesh as Mesh;
+		var mesh = ((MeshFilter)GameObject.Find("head").GetComponent(typeof(MeshFilter))).mesh;
 		Vector3[] vertices = mesh.vertices;
 		Vector3[] meshVertices = new Vector3[vertices.Length];
 		
