@@ -65,7 +65,7 @@ public class SculpActions : MonoBehaviour {
 		
 	
 	public static void  UndoCurrentAction (){
-		if ((currentUndoAction != null) && (currentUndoAction != null)) {
+		if (currentUndoAction != null) {
 	       	redoContainer.Add(currentUndoAction);
 	   		
 	        clearEnabled = true; 
@@ -94,7 +94,7 @@ public class SculpActions : MonoBehaviour {
 	
 	
 	public static void  RedoCurrentAction (){
-		if ((currentRedoAction != null) && (currentRedoAction != null)) {
+		if (currentRedoAction != null) {
 		    undoContainer.Add(currentRedoAction);
 		
 		    clearEnabled = true; 
