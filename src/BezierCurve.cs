@@ -68,12 +68,12 @@ public class BezierCurve {
         // Step chosen so samples are about half a unit apart along the curve; a zero length gives
         // an infinite step and a single sample at t = 0.
         var step = 0.5f / aproxLength;
-        float f = 0;
+        float t = 0;
         // The endpoint t = 1 is never sampled, so Get(1) returns the last sample before it.
-        while ((f < 1))
+        while ((t < 1))
         {
-            pointList.Add(Mathfx.CubicBezier(f, p0, p1, p2, p3));
-            f = (f + step);
+            pointList.Add(Mathfx.CubicBezier(t, p0, p1, p2, p3));
+            t = (t + step);
         }
         points = ((Vector2[])pointList.ToBuiltin(typeof(Vector2)));
     }
