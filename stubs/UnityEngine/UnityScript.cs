@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityScript runtime (UnityScript.Lang.Array, UnityBuiltins) and the two Boo
+// Stand-in for Unity's UnityScript runtime (UnityScript.Lang.Array) and the two Boo
 // runtime helpers that the game's converted scripts call, written from those calls.
 using System;
 using System.Collections;
@@ -22,12 +22,6 @@ namespace UnityScript.Lang
 			for (int i = 0; i < Count; i++) result.SetValue(InnerList[i], i);
 			return result;
 		}
-	}
-
-	public class UnityBuiltins
-	{
-		public static float parseFloat(float value) { return value; }
-		public static float parseFloat(string value) { return float.Parse(value, CultureInfo.InvariantCulture); }
 	}
 }
 
